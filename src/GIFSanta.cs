@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GIFSanta : MonoBehaviour
+{
+	public Texture[] frames;
+
+	public int framesPerSecond;
+
+	public GIFSanta() : base()
+	{
+		this.framesPerSecond = 10;
+	}
+
+	public virtual void Update()
+	{
+		// The frame cycles with time, e.g. at 10 fps with 4 frames, t = 1.25 gives 12.5 % 4, which
+		// is frame 0.
+		int value = (int)(Time.time * (float)this.framesPerSecond % (float)this.frames.Length);
+		this.renderer.material.mainTexture = this.frames[value];
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HUD : MonoBehaviour
+{
+	public Texture2D backDrop1;
+
+	public bool controlOn;
+
+	public int Timer;
+
+	public HUD() : base()
+	{
+		this.controlOn = true;
+	}
+
+	public virtual void Update()
+	{
+		// The backdrop covers the whole screen for the first five seconds after the level loads,
+		// then stays off.
+		this.Timer = (int)Time.timeSinceLevelLoad;
+		if (this.Timer >= 5)
+		{
+			this.controlOn = false;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (this.controlOn)
+		{
+			GUIStyle gUIStyle = new GUIStyle();
+			gUIStyle.normal.background = this.backDrop1;
+			GUI.Label(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, gUIStyle);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.IO;
+using System;
+
+/// <summary>
+/// Difficulty menu. Each choice copies a settings file over GameAtts before loading the level, so
+/// the level scripts read the chosen values when they start.
+/// </summary>
+[System.Serializable]
+public class LevelGUI : MonoBehaviour
+{
+    public GUISkin newSkin;
+
+    public virtual void levelSelect()
+    {
+        GUI.BeginGroup(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height));
+        // Buttons use fixed x and y with screen-relative size, so their layout shifts with
+        // resolution.
+        if (GUI.Button(new Rect((float)220, (float)170, Screen.width * 0.327f, Screen.height * 0.1f), "Easy"))
+        {
+            System.IO.File.Copy("Easy", "GameAtts", true);
+            Application.LoadLevel("RunJumpShoot");
+        }
+        if (GUI.Button(new Rect((float)220, (float)270, Screen.width * 0.327f, Screen.height * 0.1f), "Normal"))
+        {
+            System.IO.File.Copy("Normal", "GameAtts", true);
+            Application.LoadLevel("RunJumpShoot");
+        }
+        if (GUI.Button(new Rect((float)220, (float)370, Screen.width * 0.327f, Screen.height * 0.1f), "Hard"))
+        {
+            System.IO.File.Copy("Hard", "GameAtts", true);
+            Application.LoadLevel("RunJumpShoot");
+        }
+        // Going back swaps which menu component draws; both live on the same object.
+        if (GUI.Button(new Rect((float)220, (float)470, (float)180, (float)40), "Go back"))
+        {
+            Component component = this.GetComponent("Menu");
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(component, "enabled", true);
+            Component component2 = this.GetComponent("LevelGUI");
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(component2, "enabled", false);
+        }
+        GUI.EndGroup();
+    }
+
+
+    public virtual void OnGUI()
+    {
+        GUI.skin = this.newSkin;
+        this.levelSelect();
+    }
+}

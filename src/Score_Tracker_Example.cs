@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.IO;
+
+public class Score_Tracker_Example : MonoBehaviour
+{
+
+    public object ScoreFile;
+    public string Score;
+    // Prints every line of the Score file to the log
+    public void Start()
+    {
+        // Reads "Score" relative to the working directory, not the data-folder path the tracker
+        // uses.
+        if (File.Exists("Score"))
+        {
+            print("reading score file");
+            StreamReader OpenScore = File.OpenText("Score");
+            string Ln = OpenScore.ReadLine();
+            while (Ln != null)
+            {
+                Debug.Log(Ln);
+                Ln = OpenScore.ReadLine();
+            }
+            Debug.Log(Path.GetFileName("Score"));
+        }
+        else
+        {
+            Debug.Log("Could not Open the file: " + "Score" + " for reading.");
+        }
+    }
+
+    public void Update()
+    {
+
+    }
+}
