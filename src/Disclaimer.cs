@@ -21,7 +21,6 @@ public class Disclaimer : MonoBehaviour
 	{
 		// Whole seconds at start. Both the timeout and the on-screen countdown measure from this.
 		this.TimeAtStart = (int)Time.time;
-		Application.LoadLevel("Menu");
 	}
 
 	public virtual void Update()

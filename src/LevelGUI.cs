@@ -18,17 +18,17 @@ public class LevelGUI : MonoBehaviour
         // resolution.
         if (GUI.Button(new Rect((float)220, (float)170, Screen.width * 0.327f, Screen.height * 0.1f), "Easy"))
         {
-            System.IO.File.Copy("Easy", "GameAtts", true);
+            System.IO.File.Copy("Phoenix Rush_Data/Easy", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
         if (GUI.Button(new Rect((float)220, (float)270, Screen.width * 0.327f, Screen.height * 0.1f), "Normal"))
         {
-            System.IO.File.Copy("Normal", "GameAtts", true);
+            System.IO.File.Copy("Phoenix Rush_Data/Medium", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
         if (GUI.Button(new Rect((float)220, (float)370, Screen.width * 0.327f, Screen.height * 0.1f), "Hard"))
         {
-            System.IO.File.Copy("Hard", "GameAtts", true);
+            System.IO.File.Copy("Phoenix Rush_Data/Hard", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
         // Going back swaps which menu component draws; both live on the same object.

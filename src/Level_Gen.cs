@@ -72,10 +72,10 @@ public class Level_Gen : MonoBehaviour
 
     public virtual void Start()
     {
-        if (System.IO.File.Exists("Phoenix Rush_Data\\GameAtts"))
+        if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
         {
             System.IO.StreamReader streamReader;
-            streamReader = System.IO.File.OpenText("Phoenix Rush_Data\\GameAtts");
+            streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
             this.GameAtts = "Bypass First Line";
             this.Dud = streamReader.ReadLine();
             while (this.GameAtts != null)

@@ -29,9 +29,9 @@ public class Menu : MonoBehaviour
 	public void Start()
 	{	
 		CameraTracking = true;
-		if(File.Exists("Phoenix Rush_Data\\Score"))
+		if(File.Exists("Phoenix Rush_Data/Score"))
 		{
-			StreamReader Scores = File.OpenText("Phoenix Rush_Data\\Score");
+			StreamReader Scores = File.OpenText("Phoenix Rush_Data/Score");
 			String Line = Scores.ReadLine();
 			while (Line != null)
 			{
@@ -116,17 +116,17 @@ public class Menu : MonoBehaviour
 		{
 			// The chosen difficulty file overwrites GameAtts, which PlayerStats reads in its Start
 			// after the level loads, so the copy must come first.
-			File.Copy ("Phoenix Rush_Data\\Easy","Phoenix Rush_Data\\GameAtts",true);
+			File.Copy ("Phoenix Rush_Data/Easy","Phoenix Rush_Data/GameAtts",true);
 			Application.LoadLevel("RunJumpShoot");
 		}
 		if(GUI.Button(new Rect(Screen.width*.4f,Screen.height*.35f,Screen.width*.15f,Screen.height*.1f), "Normal"))
 		{
-			File.Copy ("Phoenix Rush_Data\\Medium","Phoenix Rush_Data\\GameAtts",true);
+			File.Copy ("Phoenix Rush_Data/Medium","Phoenix Rush_Data/GameAtts",true);
 			Application.LoadLevel("RunJumpShoot");
 		}
 		if(GUI.Button(new Rect(Screen.width*.4f,Screen.height*.45f,Screen.width*.15f,Screen.height*.1f), "Hard"))
 		{
-			File.Copy ("Phoenix Rush_Data\\Hard","Phoenix Rush_Data\\GameAtts",true);
+			File.Copy ("Phoenix Rush_Data/Hard","Phoenix Rush_Data/GameAtts",true);
 			Application.LoadLevel("RunJumpShoot");
 		}
 		CameraTracking = GUI.Toggle(new Rect(Screen.width*.6f,Screen.height*.25f,Screen.width*.1f,Screen.height*.1f), CameraTracking, "Vertical Camera Tracking");
@@ -141,8 +141,8 @@ public class Menu : MonoBehaviour
 		{
 			// Restores the score file from ScoreReset, then reloads the list in the same
 			// three-items-per-entry layout as Start.
-			File.Copy ("Phoenix Rush_Data\\ScoreReset","Phoenix Rush_Data\\Score",true);
-			StreamReader Scores = File.OpenText("Phoenix Rush_Data\\Score");
+			File.Copy ("Phoenix Rush_Data/ScoreReset","Phoenix Rush_Data/Score",true);
+			StreamReader Scores = File.OpenText("Phoenix Rush_Data/Score");
 			String Line = Scores.ReadLine();
 			// A new list, so old entries are not kept ahead of the reloaded ones.
 			ScoreArray = new List<object>();

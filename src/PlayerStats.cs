@@ -34,9 +34,9 @@ public class PlayerStats : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		if(File.Exists("Phoenix Rush_Data\\GameAtts"))
+		if(File.Exists("Phoenix Rush_Data/GameAtts"))
 		{
-			StreamReader GameAttributes = File.OpenText("Phoenix Rush_Data\\GameAtts");
+			StreamReader GameAttributes = File.OpenText("Phoenix Rush_Data/GameAtts");
 			GameAtts = "Bypass First Line";
 			Dud = GameAttributes.ReadLine();
 			while (GameAtts != null)

@@ -87,12 +87,12 @@ public class Player_Fly : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        if (File.Exists("Phoenix Rush_Data\\GameAtts"))
+        if (File.Exists("Phoenix Rush_Data/GameAtts"))
         {
             // The file is read in pairs of lines. The first line of each pair is skipped into Dud
             // and the second is kept, so index N in GameAttsArray is the second line of pair N
             // after one skipped header line.
-            StreamReader GetData = File.OpenText("Phoenix Rush_Data\\GameAtts");
+            StreamReader GetData = File.OpenText("Phoenix Rush_Data/GameAtts");
             GameAtts = "Bypass First Line";
             Dud = GetData.ReadLine();
             // The last ReadLine returns null and that null is still added, so RemoveAt below drops

@@ -26,9 +26,9 @@ public class ProximityEmitter : MonoBehaviour
 	{
 		// The path is relative to the working directory. The first line is skipped, and values sit
 		// on every second line after it.
-		if (System.IO.File.Exists("Phoenix Rush_Data\\GameAtts"))
+		if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
 		{
-			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data\\GameAtts");
+			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
 			this.GameAtts = "Bypass First Line";
 			this.Dud = streamReader.ReadLine();
 			while (this.GameAtts != (string)null)

@@ -44,9 +44,9 @@ public class RobotEnemy : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (System.IO.File.Exists("Phoenix Rush_Data\\GameAtts"))
+		if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
 		{
-			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data\\GameAtts");
+			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
 			this.GameAtts = "Bypass First Line";
 			this.Dud = streamReader.ReadLine();
 			while (this.GameAtts != (string)null)

@@ -32,10 +32,10 @@ public class RobotHazard : MonoBehaviour
     {
         // Settings file holds values on every second line; the first line and each line after a
         // value are read into Dud and dropped, so index 15 is the sixteenth kept value.
-        if (System.IO.File.Exists("Phoenix Rush_Data\\GameAtts"))
+        if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
         {
             System.IO.StreamReader streamReader;
-            streamReader = System.IO.File.OpenText("Phoenix Rush_Data\\GameAtts");
+            streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
             this.GameAtts = "Bypass First Line";
             this.Dud = streamReader.ReadLine();
             while (this.GameAtts != null)

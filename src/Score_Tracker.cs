@@ -67,9 +67,9 @@ public class Score_Tracker : MonoBehaviour
     // Array used for comparing high scores
     public void Start()
     {
-        if (File.Exists("Phoenix Rush_Data\\GameAtts"))
+        if (File.Exists("Phoenix Rush_Data/GameAtts"))
         {
-            StreamReader GetData = File.OpenText("Phoenix Rush_Data\\GameAtts");
+            StreamReader GetData = File.OpenText("Phoenix Rush_Data/GameAtts");
             GameAtts = "Bypass First Line";
             Dud = GetData.ReadLine();
             while (GameAtts != null)
@@ -84,9 +84,9 @@ public class Score_Tracker : MonoBehaviour
         }
         DifficultyMultiplier = (int)float.Parse("" + GameAttsArray[27]);
         RunOnce = true;
-        if (File.Exists("Phoenix Rush_Data\\Score"))
+        if (File.Exists("Phoenix Rush_Data/Score"))
         {
-            StreamReader OpenScore = File.OpenText("Phoenix Rush_Data\\Score");
+            StreamReader OpenScore = File.OpenText("Phoenix Rush_Data/Score");
             // The first line read is the header, which is not stored. After it, each name line and
             // score line pair becomes one triple with a running rank number.
             Score = OpenScore.ReadLine();
@@ -154,11 +154,11 @@ public class Score_Tracker : MonoBehaviour
                 
                     // The file is rewritten with a header line and then name and score lines only.
                     // Start skips that header when it reads the file back.
-                    File.WriteAllText("Phoenix Rush_Data\\Score","High Score File: " + "\r\n");
+                    File.WriteAllText("Phoenix Rush_Data/Score","High Score File: " + "\r\n");
                     while (AppendingScoreFile < 10)
                     {
-                        File.AppendAllText("Phoenix Rush_Data\\Score", ScoreArray[(AppendingScoreFile * 3) + 1] + "\r\n");
-                        File.AppendAllText("Phoenix Rush_Data\\Score", ScoreArray[(AppendingScoreFile * 3) + 2] + "\r\n");
+                        File.AppendAllText("Phoenix Rush_Data/Score", ScoreArray[(AppendingScoreFile * 3) + 1] + "\r\n");
+                        File.AppendAllText("Phoenix Rush_Data/Score", ScoreArray[(AppendingScoreFile * 3) + 2] + "\r\n");
                         AppendingScoreFile++;
                     }
                     RunOnce = false;
