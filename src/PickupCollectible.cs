@@ -11,7 +11,7 @@ public class PickupCollectible : MonoBehaviour
 	/// <summary>
 	/// Removes the pickup when the collider passed in is tagged Player.
 	/// </summary>
-	public virtual void OnTriggerCollision(Collider Pickup)
+	public virtual void OnTriggerEnter(Collider Pickup)
 	{
 		if (Pickup.gameObject.tag == "Player")
 		{
