@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -13,7 +14,7 @@ public static class Scenes
 		Host.Scene("Wall Type Showcase", () => { });
 		Host.Scene("Disclaimer", Scenes.BuildDisclaimer);
 		Host.Scene("Menu", Scenes.BuildMenu);
-		Host.Scene("RunJumpShoot", () => { });
+		Host.Scene("RunJumpShoot", Scenes.BuildRunJumpShoot);
 	}
 
 	static GameObject Make(string name, Vector3 position, params Type[] parts)
@@ -28,6 +29,26 @@ public static class Scenes
 	}
 
 	static Texture2D Picture(string name) => new Texture2D { name = name };
+
+	static Texture2D[] Pictures(string name, int count) => Enumerable.Range(0, count).Select(n => Scenes.Picture(name + n)).ToArray();
+
+	static AudioClip Sound(string name) => new AudioClip { name = name };
+
+	/// <summary>A box collider of that scale, solid or a trigger.</summary>
+	static GameObject Shape(GameObject made, Vector3 scale, bool trigger)
+	{
+		made.transform.localScale = scale;
+		made.AddComponent<BoxCollider>().isTrigger = trigger;
+		return made;
+	}
+
+	/// <summary>A particle effect that emits at once, hits nothing, and goes.</summary>
+	static GameObject Effect(string name, params Type[] parts)
+	{
+		GameObject effect = Host.Prefab(Scenes.Make(name, Vector3.zero, parts));
+		effect.GetComponent<ParticleEmitter>().minEnergy = 0.2f;
+		return effect;
+	}
 
 	static void BuildDisclaimer()
 	{
@@ -46,5 +67,87 @@ public static class Scenes
 		menu.WWWTexture = Scenes.Picture("WWW");
 		menu.FacebookTexture = Scenes.Picture("Facebook");
 		menu.CameraTrackingObject = tracking;
+	}
+
+	/// <summary>
+	/// The level: MapGen builds it from the prefabs, the HUD shows its backdrop, and a pickup
+	/// waits ahead of the start.
+	/// </summary>
+	static void BuildRunJumpShoot()
+	{
+		AudioClip hazardDeath = Scenes.Sound("HazardDeath");
+		GameObject robotExplode = Scenes.Effect("RobotExplode", typeof(ParticleEmitter), typeof(OneShotParticles), typeof(KillFast));
+		GameObject mapGen = Scenes.Make("MapGen", Vector3.zero, typeof(Level_Gen), typeof(Score_Tracker));
+		mapGen.tag = "MapGen";
+		Level_Gen level = mapGen.GetComponent<Level_Gen>();
+		level.Bird = Scenes.BuildBird();
+		// As tall as the block height of the difficulty files.
+		level.MapBlock = Host.Prefab(Scenes.Shape(Scenes.Make("MapBlock", Vector3.zero, typeof(Renderer)), new Vector3(1f, 10f, 1f), false));
+		level.MapBlock.tag = "Wall";
+		level.BackgroundSection = Host.Prefab(Scenes.Make("BackgroundSection", Vector3.zero, typeof(Renderer)));
+		level.HazardBarrier = Scenes.Barrier("HazardBarrier", hazardDeath);
+		level.HazardHalfBarrier = Scenes.Barrier("HazardHalfBarrier", hazardDeath);
+		RobotHazard upDown = Scenes.Robot("HazardUpDown", typeof(RobotHazard)).GetComponent<RobotHazard>();
+		upDown.frames = Scenes.Pictures("Robot", 4);
+		upDown.HazardDeath = hazardDeath;
+		upDown.RobotExplode = robotExplode;
+		level.HazardUpDown = upDown.gameObject;
+		RobotEnemy follow = Scenes.Robot("HazardFollow", typeof(RobotEnemy), typeof(ProximityEmitter), typeof(ParticleEmitter)).GetComponent<RobotEnemy>();
+		follow.gameObject.tag = "Enemy";
+		follow.frames = Scenes.Pictures("Robot", 4);
+		follow.HazardDeath = hazardDeath;
+		follow.RobotExplode = robotExplode;
+		// It shoots back, toward the bird coming from behind.
+		follow.particleEmitter.emit = false;
+		follow.particleEmitter.localVelocity = new Vector3(-20f, 0f, 0f);
+		follow.particleEmitter.maxEnergy = 1f;
+		level.HazardFollow = follow.gameObject;
+		level.EasterEgg = Host.Prefab(Scenes.Make("EasterEgg", Vector3.zero, typeof(GIFSanta), typeof(Renderer)));
+		level.EasterEgg.tag = "EasterEgg";
+		level.EasterEgg.GetComponent<GIFSanta>().frames = Scenes.Pictures("Santa", 4);
+		Scenes.Make("HUD", Vector3.zero, typeof(HUD)).GetComponent<HUD>().backDrop1 = Scenes.Picture("HUDBackdrop");
+		Scenes.Shape(Scenes.Make("Pickup", new Vector3(20f, 15f, 0f), typeof(PickupCollectible)), Vector3.one, true);
+	}
+
+	/// <summary>The player: Player_Fly and PlayerStats, with the Weapon child that fires forward.</summary>
+	static GameObject BuildBird()
+	{
+		GameObject bird = Scenes.Make("Bird", Vector3.zero, typeof(Player_Fly), typeof(PlayerStats), typeof(Animation), typeof(AudioSource), typeof(SphereCollider), typeof(Rigidbody));
+		bird.tag = "Player";
+		bird.rigidbody.isKinematic = true;
+		GameObject weapon = Scenes.Make("Weapon", Vector3.zero, typeof(FireWeapon), typeof(ParticleEmitter));
+		weapon.tag = "Weapon";
+		weapon.transform.parent = bird.transform;
+		ParticleEmitter shots = weapon.GetComponent<ParticleEmitter>();
+		shots.emit = false;
+		shots.localVelocity = new Vector3(0f, 0f, 30f);
+		shots.maxEnergy = 1f;
+		Player_Fly fly = bird.GetComponent<Player_Fly>();
+		fly.backDrop1 = Scenes.Picture("StartScreen");
+		fly.SectionBuffer = 5;
+		PlayerStats stats = bird.GetComponent<PlayerStats>();
+		stats.Weapon = weapon;
+		stats.FeatherTexture = Scenes.Picture("Feather");
+		stats.AmmoTexture = Scenes.Pictures("Ammo", 11);
+		stats.PlayerHitAudio = Scenes.Sound("PlayerHit");
+		stats.PlayerHit = Scenes.Effect("PlayerHit", typeof(ParticleEmitter), typeof(StopEmittingAfterDelay), typeof(KillFast));
+		return Host.Prefab(bird);
+	}
+
+	/// <summary>An Enemy trigger that the weapon can shoot away.</summary>
+	static GameObject Barrier(string name, AudioClip hazardDeath)
+	{
+		GameObject barrier = Host.Prefab(Scenes.Shape(Scenes.Make(name, Vector3.zero, typeof(HazardDestroyer), typeof(Renderer)), Vector3.one, true));
+		barrier.tag = "Enemy";
+		barrier.GetComponent<HazardDestroyer>().HazardDeath = hazardDeath;
+		return barrier;
+	}
+
+	/// <summary>A robot: a trigger a little smaller than a column, moved by its script.</summary>
+	static GameObject Robot(string name, params Type[] parts)
+	{
+		GameObject robot = Host.Prefab(Scenes.Shape(Scenes.Make(name, Vector3.zero, parts.Append(typeof(Renderer)).Append(typeof(Rigidbody)).ToArray()), Vector3.one * 0.8f, true));
+		robot.rigidbody.isKinematic = true;
+		return robot;
 	}
 }
