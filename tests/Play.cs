@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,4 +50,20 @@ public abstract class Play : IDisposable
 	}
 
 	protected static string Data(string name) => File.ReadAllText(Path.Combine("Phoenix Rush_Data", name));
+
+	/// <summary>Writes GameAtts as Easy with the values of those indexes changed.</summary>
+	protected static void Settings(params (int index, float value)[] changes)
+	{
+		string[] lines = Data("Easy").Split('\n');
+		foreach ((int index, float value) in changes)
+		{
+			lines[2 * index + 1] = value.ToString(CultureInfo.InvariantCulture);
+		}
+		File.WriteAllText(Path.Combine("Phoenix Rush_Data", "GameAtts"), string.Join("\n", lines));
+	}
+
+	/// <summary>The scripts of that type in the scene now.</summary>
+	protected static List<T> All<T>() where T : Component => Host.objects.Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
+
+	protected static int Count(string printed, string line) => printed.Split('\n').Count(l => l == line);
 }
