@@ -9,12 +9,11 @@ public class Score_Tracker_Example : MonoBehaviour
     // Prints every line of the Score file to the log
     public void Start()
     {
-        // Reads "Score" relative to the working directory, not the data-folder path the tracker
-        // uses.
-        if (File.Exists("Score"))
+        // Reads the score file the tracker writes, relative to the working directory.
+        if (File.Exists("Phoenix Rush_Data/Score"))
         {
             print("reading score file");
-            StreamReader OpenScore = File.OpenText("Score");
+            StreamReader OpenScore = File.OpenText("Phoenix Rush_Data/Score");
             string Ln = OpenScore.ReadLine();
             while (Ln != null)
             {
