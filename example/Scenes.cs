@@ -10,8 +10,8 @@ public static class Scenes
 {
 	public static void Register()
 	{
-		Host.Scene("Example Demo", () => { });
-		Host.Scene("Wall Type Showcase", () => { });
+		Host.Scene("Example Demo", Scenes.BuildExampleDemo);
+		Host.Scene("Wall Type Showcase", Scenes.BuildWallTypeShowcase);
 		Host.Scene("Disclaimer", Scenes.BuildDisclaimer);
 		Host.Scene("Menu", Scenes.BuildMenu);
 		Host.Scene("RunJumpShoot", Scenes.BuildRunJumpShoot);
@@ -48,6 +48,50 @@ public static class Scenes
 		GameObject effect = Host.Prefab(Scenes.Make(name, Vector3.zero, parts));
 		effect.GetComponent<ParticleEmitter>().minEnergy = 0.2f;
 		return effect;
+	}
+
+	/// <summary>A wall to shoot apart into bricks, an orbiting camera, a flying bird, the score file.</summary>
+	static void BuildExampleDemo()
+	{
+		Scenes.Make("Interface", Vector3.zero, typeof(Interface));
+		GameObject wall = Scenes.Shape(Scenes.Make("Wall", Vector3.zero, typeof(Rigidbody), typeof(DestructionManager)), new Vector3(4f, 2f, 0.5f), false);
+		wall.rigidbody.mass = 5f;
+		for (int point = 0; point < 8; point++)
+		{
+			Scenes.Make("Point", new Vector3(point % 4 - 1.5f, point / 4 - 0.5f, 0f)).transform.parent = wall.transform;
+		}
+		GameObject brick = Scenes.Shape(Scenes.Make("Brick", Vector3.zero, typeof(Rigidbody)), new Vector3(1f, 1f, 0.5f), false);
+		wall.GetComponent<DestructionManager>().replacer = Host.Prefab(brick);
+		GameObject camera = Scenes.Make("Main Camera", new Vector3(0f, 0f, -10f), typeof(Camera), typeof(Gun), typeof(MouseOrbit));
+		camera.GetComponent<MouseOrbit>().target = wall.transform;
+		Scenes.Make("Bird", new Vector3(-8f, 5f, 0f), typeof(PlayerMove), typeof(Animation));
+		Scenes.Make("Score", Vector3.zero, typeof(Score_Tracker_Example));
+	}
+
+	/// <summary>
+	/// A wall of sleeping bricks to shoot at, and a character that walks the floor tiles,
+	/// stepping up dust and sound, and pushes a crate.
+	/// </summary>
+	static void BuildWallTypeShowcase()
+	{
+		Scenes.Make("Interface", Vector3.zero, typeof(Interface));
+		GameObject camera = Scenes.Make("Main Camera", new Vector3(-4f, 1.5f, -4f), typeof(Camera), typeof(Gun));
+		for (int brick = 0; brick < 12; brick++)
+		{
+			Scenes.Shape(Scenes.Make("Brick", new Vector3(brick % 4 - 6f, brick / 4 + 0.5f, 6f), typeof(Rigidbody), typeof(RB_Sleep)), Vector3.one, false);
+		}
+		GameObject character = Scenes.Make("Character", new Vector3(0f, 1f, 0f), typeof(CharacterController), typeof(PlatformerController), typeof(PlatformerPushBodies), typeof(CameraTargetAttributes));
+		Scenes.Make("Foot", new Vector3(0f, 0.1f, 0f), typeof(Foot)).transform.parent = character.transform;
+		GameObject dust = Scenes.Effect("Dust", typeof(ParticleEmitter), typeof(OneShotParticles), typeof(KillFast));
+		AudioClip step = Scenes.Sound("Step");
+		for (int tile = 0; tile < 10; tile++)
+		{
+			GameObject floor = Scenes.Shape(Scenes.Make("Floor", new Vector3(2f * tile, -0.1f, 0f), typeof(CollisionSoundEffect), typeof(CollisionParticleEffect)), new Vector3(2f, 0.2f, 2f), false);
+			floor.GetComponent<CollisionSoundEffect>().audioClip = step;
+			floor.GetComponent<CollisionParticleEffect>().effect = dust;
+		}
+		Scenes.Shape(Scenes.Make("Crate", new Vector3(4f, 0.5f, 0f), typeof(Rigidbody)), Vector3.one, false);
+		Scenes.Make("ViewPoint", new Vector3(0f, 3f, -8f), typeof(ViewPointHolder)).GetComponent<ViewPointHolder>().ViewPoint = camera;
 	}
 
 	static void BuildDisclaimer()
