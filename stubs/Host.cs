@@ -13,7 +13,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float Step = 0.02f;
+		internal const float Step = 0.02f;
 
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 
