@@ -214,7 +214,8 @@ namespace UnityEngine
 		/// <summary>One physics step: bodies move, contacts begin or stay, particles hit.</summary>
 		internal static void Step()
 		{
-			foreach (Rigidbody body in Host.objects.SelectMany(o => o.components).OfType<Rigidbody>().ToList())
+			List<Component> parts = Host.objects.SelectMany(o => o.components).ToList();
+			foreach (Rigidbody body in parts.OfType<Rigidbody>())
 			{
 				if (body.isKinematic || body.asleep)
 				{
@@ -227,7 +228,7 @@ namespace UnityEngine
 					body.transform.rotation = Quaternion.AngleAxis(spin * Host.Step, body.angularVelocity) * body.transform.rotation;
 				}
 			}
-			List<Collider> all = Physics.Colliders();
+			List<Collider> all = parts.OfType<Collider>().ToList();
 			Box[] boxes = all.Select(c => c.Bounds()).ToArray();
 			bool[] moving = all.Select(c => c is CharacterController || c.attachedRigidbody != null).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
@@ -265,7 +266,7 @@ namespace UnityEngine
 				}
 			}
 			Physics.touching = now;
-			foreach (ParticleEmitter emitter in Host.objects.SelectMany(o => o.components).OfType<ParticleEmitter>().ToList())
+			foreach (ParticleEmitter emitter in parts.OfType<ParticleEmitter>())
 			{
 				Vector3 velocity = emitter.worldVelocity + emitter.transform.rotation * emitter.localVelocity;
 				float reach = velocity.magnitude * emitter.maxEnergy;
