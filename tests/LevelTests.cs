@@ -17,8 +17,6 @@ public class LevelTests : Play
 
 	static GameObject[] Named(string name) => Host.objects.Where(o => o.name == name + "(Clone)").ToArray();
 
-	static (int, float)[] With(params (int, float)[] changes) => changes;
-
 	[Fact]
 	public void TheBirdRunsUntilJumpThenCountsDownFallsRisesAndSpeedsUp()
 	{
@@ -69,7 +67,7 @@ public class LevelTests : Play
 	[Fact]
 	public void OneHazardAColumnAndRobotsOnlyOnEvenColumns()
 	{
-		Settings(LevelTests.straight.Concat(With((6, 1f), (7, 1f))).ToArray());
+		Settings(LevelTests.straight, (6, 1f), (7, 1f));
 		Run("RunJumpShoot", "press Jump", "wait 5");
 		Assert.Empty(Named("HazardFollow"));
 		Assert.True(Named("HazardUpDown").Length > 10 && Named("HazardUpDown").All(o => o.transform.position.x % 2 == 0));
@@ -78,7 +76,7 @@ public class LevelTests : Play
 	[Fact]
 	public void DifficultyStepsOnceForEachMultipleOfTheDistance()
 	{
-		Settings(LevelTests.straight.Concat(With((19, 10f))).ToArray());
+		Settings(LevelTests.straight, (19, 10f));
 		Run("RunJumpShoot", "press Jump", "wait 7.5");
 		Level_Gen level = GameObject.FindWithTag("MapGen").GetComponent<Level_Gen>();
 		Assert.True(level.TotalPlayerDistance > 40);
@@ -101,7 +99,7 @@ public class LevelTests : Play
 	[Fact]
 	public void EnemyTriggersHitWithoutTheGrace()
 	{
-		Settings(LevelTests.level.Concat(With((5, 1f))).ToArray());
+		Settings(LevelTests.level, (5, 1f));
 		string printed = Run("RunJumpShoot", "press Jump", "wait 2.3", "objects", "wait 0.8", "objects");
 		Assert.DoesNotContain("[audio] PlayerHit", printed.Substring(0, printed.IndexOf("Bird(Clone)")));
 		Assert.Single(Regex.Matches(printed, "Bird\\(Clone\\)"));
@@ -111,7 +109,7 @@ public class LevelTests : Play
 	[Fact]
 	public void TheWeaponClearsBarriersWhileAmmoLastsAndRefillsWhenReleased()
 	{
-		Settings(LevelTests.straight.Concat(With((5, 1f))).ToArray());
+		Settings(LevelTests.straight, (5, 1f));
 		string printed = Run("RunJumpShoot", "press Jump", "wait 1.5", "hold Fire1", "wait 1", "show", "wait 1", "show");
 		FireWeapon weapon = GameObject.FindWithTag("Weapon").GetComponent<FireWeapon>();
 		Assert.Contains("Label: Ammo5\n", printed);
@@ -127,7 +125,7 @@ public class LevelTests : Play
 	{
 		foreach (int robot in new[] { 6, 7 })
 		{
-			Settings(LevelTests.pinned.Concat(With((robot, 1f))).ToArray());
+			Settings(LevelTests.pinned, (robot, 1f));
 			string printed = Run("RunJumpShoot", "press Jump", "wait 1.5", "hold Fire1", "wait 0.1", "objects");
 			Assert.Contains("RobotExplode(Clone)", printed);
 			Assert.Contains("[audio] HazardDeath volume 1 pitch 1", printed);
@@ -137,7 +135,7 @@ public class LevelTests : Play
 	[Fact]
 	public void UpDownRobotsTurnBackAtWallsAndRobotsExplodeOnTheBird()
 	{
-		Settings(LevelTests.level.Concat(With((6, 1f))).ToArray());
+		Settings(LevelTests.level, (6, 1f));
 		for (int second = 0; second < 3; second++)
 		{
 			Run("RunJumpShoot", "press Jump", "wait " + (4 + 2 * second));
@@ -149,7 +147,7 @@ public class LevelTests : Play
 		}
 		foreach (int robot in new[] { 6, 7 })
 		{
-			Settings(LevelTests.pinned.Concat(With((robot, 1f))).ToArray());
+			Settings(LevelTests.pinned, (robot, 1f));
 			Assert.Contains("[audio] HazardDeath volume 1 pitch 1", Run("RunJumpShoot", "press Jump", "wait 3"));
 		}
 	}
@@ -157,7 +155,7 @@ public class LevelTests : Play
 	[Fact]
 	public void FollowRobotsEaseToTheBirdAndFireOnlyWhenItIsCloseBehind()
 	{
-		Settings(LevelTests.level.Concat(With((7, 1f))).ToArray());
+		Settings(LevelTests.level, (7, 1f));
 		Run("RunJumpShoot", "press Jump", "wait 2");
 		Vector3 bird = GameObject.FindWithTag("Player").transform.position;
 		Assert.Contains(All<RobotEnemy>(), r => r.particleEmitter.emit);

@@ -62,6 +62,9 @@ public abstract class Play : IDisposable
 		File.WriteAllText(Path.Combine("Phoenix Rush_Data", "GameAtts"), string.Join("\n", lines));
 	}
 
+	/// <summary>Writes GameAtts as Easy with a set of changes, then some more.</summary>
+	protected static void Settings((int index, float value)[] basis, params (int index, float value)[] changes) => Settings(basis.Concat(changes).ToArray());
+
 	/// <summary>The scripts of that type in the scene now.</summary>
 	protected static List<T> All<T>() where T : Component => Host.objects.Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
 
