@@ -19,7 +19,11 @@ public class MenuTests : Play
 	public void DisclaimerStartsTheLevelOnTheSecondJumpOnly()
 	{
 		Assert.DoesNotContain("[scene] RunJumpShoot", Run("Disclaimer", "press Jump", "wait 1"));
-		Assert.Contains("[scene] RunJumpShoot", Run("Disclaimer", "press Jump", "wait 1", "press Jump"));
+		// GameAtts as shipped: no menu choice has written it.
+		string printed = Run("Disclaimer", "press Jump", "wait 1", "press Jump", "wait 1", "show");
+		Assert.Contains("[scene] RunJumpShoot", printed);
+		Assert.Contains("Label: StartScreen", printed);
+		Assert.DoesNotContain("[error]", printed);
 	}
 
 	[Fact]
