@@ -50,7 +50,10 @@ public static class Scenes
 		return effect;
 	}
 
-	/// <summary>A wall to shoot apart into bricks, an orbiting camera, a flying bird, the score file.</summary>
+	/// <summary>
+	/// A wall to shoot apart into bricks against a backstop, an orbiting camera, a flying bird, the
+	/// score file.
+	/// </summary>
 	static void BuildExampleDemo()
 	{
 		Scenes.Make("Interface", Vector3.zero, typeof(Interface));
@@ -66,6 +69,7 @@ public static class Scenes
 		camera.GetComponent<MouseOrbit>().target = wall.transform;
 		Scenes.Make("Bird", new Vector3(-8f, 5f, 0f), typeof(PlayerMove), typeof(Animation));
 		Scenes.Make("Score", Vector3.zero, typeof(Score_Tracker_Example));
+		Scenes.Shape(Scenes.Make("Backstop", new Vector3(0f, 0f, 4f)), new Vector3(8f, 6f, 0.5f), false);
 	}
 
 	/// <summary>
@@ -158,7 +162,6 @@ public static class Scenes
 	{
 		GameObject bird = Scenes.Make("Bird", Vector3.zero, typeof(Player_Fly), typeof(PlayerStats), typeof(Animation), typeof(AudioSource), typeof(SphereCollider), typeof(Rigidbody));
 		bird.tag = "Player";
-		bird.rigidbody.isKinematic = true;
 		GameObject weapon = Scenes.Make("Weapon", Vector3.zero, typeof(FireWeapon), typeof(ParticleEmitter));
 		weapon.tag = "Weapon";
 		weapon.transform.parent = bird.transform;

@@ -1,7 +1,8 @@
 // Stand-in for Unity's engine (namespace UnityEngine), not Unity's own code: a plain physics with
-// no gravity and no collision response. Colliders overlap as axis-aligned boxes; bodies move by
-// their velocities; contacts, ray casts, particle hits and the character controller send the
-// scripts' messages. See README.md.
+// no gravity. Colliders overlap as axis-aligned boxes; bodies move by their velocities; contacts,
+// ray casts, particle hits and the character controller send the scripts' messages; a body or a
+// character that runs into a solid collider without a body is moved back out of it along the
+// axis of least overlap. See README.md.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,18 @@ namespace UnityEngine
 		public Vector3 max;
 
 		public bool Overlaps(Box o) => this.min.x < o.max.x && o.min.x < this.max.x && this.min.y < o.max.y && o.min.y < this.max.y && this.min.z < o.max.z && o.min.z < this.max.z;
+
+		/// <summary>The shortest move along one axis that takes this box out of the other.</summary>
+		public Vector3 Out(Box o)
+		{
+			Vector3[] moves =
+			{
+				new Vector3(o.min.x - this.max.x, 0f, 0f), new Vector3(o.max.x - this.min.x, 0f, 0f),
+				new Vector3(0f, o.min.y - this.max.y, 0f), new Vector3(0f, o.max.y - this.min.y, 0f),
+				new Vector3(0f, 0f, o.min.z - this.max.z), new Vector3(0f, 0f, o.max.z - this.min.z)
+			};
+			return moves.OrderBy(m => m.magnitude).First();
+		}
 
 		/// <summary>Where a ray from outside enters the box.</summary>
 		public bool Hit(Ray ray, out float distance)
@@ -99,16 +112,16 @@ namespace UnityEngine
 	{
 		internal override Vector3 size => new Vector3(1f, 2f, 1f);
 
-		/// <summary>Moves, then tells its scripts of each solid collider it overlaps.</summary>
+		/// <summary>Moves, then tells its scripts of each solid collider it overlaps and moves back out of it.</summary>
 		public void Move(Vector3 motion)
 		{
 			this.transform.position += motion;
-			Box box = this.Bounds();
 			foreach (Collider other in Physics.Colliders())
 			{
-				if (!other.isTrigger && other.transform.root != this.transform.root && box.Overlaps(other.Bounds()))
+				if (!other.isTrigger && other.transform.root != this.transform.root && this.Bounds().Overlaps(other.Bounds()))
 				{
 					Host.Send(this.gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other, moveDirection = motion.normalized });
+					this.transform.root.position += this.Bounds().Out(other.Bounds());
 				}
 			}
 		}
@@ -266,6 +279,17 @@ namespace UnityEngine
 				}
 			}
 			Physics.touching = now;
+			// A body that runs into a solid collider without a body is moved back out, deepest first.
+			foreach ((Collider body, Collider wall) in now.SelectMany(p => new[] { p, (p.Item2, p.Item1) }).OrderByDescending(p => p.Item1.Bounds().Out(p.Item2.Bounds()).magnitude))
+			{
+				Rigidbody rigidbody = body.attachedRigidbody;
+				if (!body.isTrigger && !wall.isTrigger && rigidbody != null && !rigidbody.isKinematic && wall.attachedRigidbody == null && body.Bounds().Overlaps(wall.Bounds()))
+				{
+					Vector3 push = body.Bounds().Out(wall.Bounds());
+					body.transform.root.position += push;
+					rigidbody.velocity = new Vector3(push.x == 0f ? rigidbody.velocity.x : 0f, push.y == 0f ? rigidbody.velocity.y : 0f, push.z == 0f ? rigidbody.velocity.z : 0f);
+				}
+			}
 			foreach (ParticleEmitter emitter in parts.OfType<ParticleEmitter>())
 			{
 				Vector3 velocity = emitter.worldVelocity + emitter.transform.rotation * emitter.localVelocity;

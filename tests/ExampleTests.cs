@@ -23,34 +23,33 @@ public class ExampleTests : Play
 		Assert.DoesNotContain(Host.objects, o => o.name == "Wall");
 		Vector3[] velocities = Host.objects.Where(o => o.name == "Brick(Clone)").Select(o => o.rigidbody.velocity).ToArray();
 		Assert.Equal(8, velocities.Length);
-		Assert.Equal(18f, velocities.Average(v => v.z), 3);
-		Assert.True(velocities.Max(v => v.z) - velocities.Min(v => v.z) > 10f);
+		// The Backstop stopped the wall, so its points move by the spin alone, the opposite ones oppositely.
+		Assert.Equal(0f, velocities.Average(v => v.x), 3);
+		Assert.Equal(0f, velocities.Average(v => v.z), 3);
+		Assert.True(velocities.Max(v => v.x) - velocities.Min(v => v.x) > 10f);
 	}
 
 	[Fact]
 	public void ImpactDamageScalesWithTheOtherBodysMassOrCountsOne()
 	{
-		DestructionManager[] walls = new DestructionManager[2];
+		// Fire1 at the centre speeds the wall up by 2 each frame, and it meets the Backstop at 26.
+		Run("Example Demo", "mouse 512 384", "hold Fire1", "wait 0.5");
+		Assert.Equal(3.5f, Find("Wall").transform.position.z, 3);
+		Assert.Equal(100 - (int)(26f * 1.5f), Find("Wall").GetComponent<DestructionManager>().health);
+		DestructionManager wall = null;
 		Host.Scene("Impact", () =>
 		{
-			for (int i = 0; i < 2; i++)
-			{
-				GameObject wall = new GameObject("Wall");
-				wall.transform.position = new Vector3(10f * i, 0f, 0f);
-				wall.AddComponent<BoxCollider>();
-				wall.AddComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 10f);
-				walls[i] = wall.AddComponent<DestructionManager>();
-				GameObject other = new GameObject("Other");
-				other.transform.position = new Vector3(10f * i, 0f, 3f);
-				other.AddComponent<BoxCollider>();
-				if (i == 1)
-				{
-					other.AddComponent<Rigidbody>().mass = 2f;
-				}
-			}
+			GameObject body = new GameObject("Body");
+			body.AddComponent<BoxCollider>();
+			body.AddComponent<Rigidbody>().mass = 2f;
+			GameObject moving = new GameObject("Wall");
+			moving.transform.position = new Vector3(0f, 0f, -3f);
+			moving.AddComponent<BoxCollider>();
+			moving.AddComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 10f);
+			wall = moving.AddComponent<DestructionManager>();
 		});
 		Run("Impact", "wait 0.5");
-		Assert.Equal(new[] { 85, 70 }, walls.Select(w => w.health));
+		Assert.Equal(100 - (int)(10f * 1.5f * 2f), wall.health);
 	}
 
 	[Fact]
@@ -97,9 +96,11 @@ public class ExampleTests : Play
 	[Fact]
 	public void TheCharacterWalksPushesTheCrateAndStepsUpDustAndSound()
 	{
-		string printed = Run("Wall Type Showcase", "axis Horizontal 1", "wait 2");
-		Assert.Equal(6f, Find("Character").transform.position.x, 3);
-		Assert.True(Find("Crate").transform.position.x > 5f);
+		// It walks 3 units a second to the crate, then pushes it ahead at half that.
+		string printed = Run("Wall Type Showcase", "axis Horizontal 1", "wait 3");
+		float character = Find("Character").transform.position.x;
+		Assert.Equal(6f, character, 1);
+		Assert.Equal(1f, Find("Crate").transform.position.x - character, 3);
 		float[] pitches = Regex.Matches(printed, @"\[audio\] Step volume 1 pitch ([\d.]+)").Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
 		Assert.Equal(4, pitches.Length);
 		Assert.All(pitches, p => Assert.InRange(p, 0.95f, 1.05f));

@@ -15,13 +15,15 @@ public class LevelTests : Play
 	// Easy's narrow gap, the bird held at y 15 with no hazards.
 	static readonly (int, float)[] level = { (5, 0f), (6, 0f), (7, 0f), (9, 10f), (10, 0f), (11, 0f), (12, 0f), (13, 0f), (14, 0f), (26, 0f) };
 
+	// Easy's bounds with a fixed gap from 5 to 25 and no hazards.
+	static readonly (int, float)[] wide = { (3, 20f), (5, 0f), (6, 0f), (7, 0f), (26, 0f) };
+
 	static GameObject[] Named(string name) => Host.objects.Where(o => o.name == name + "(Clone)").ToArray();
 
 	[Fact]
 	public void TheBirdRunsUntilJumpThenCountsDownFallsRisesAndSpeedsUp()
 	{
-		// Easy without hazards: the walls alone cannot take five feathers in this time.
-		Settings((5, 0f), (6, 0f), (7, 0f), (26, 0f));
+		Settings(LevelTests.wide);
 		string printed = Run("RunJumpShoot", "wait 1", "show", "objects", "press Jump", "wait 1", "show", "wait 1.7", "show", "wait 0.4", "objects", "wait 0.5", "objects", "hold Jump", "wait 0.5", "objects", "wait 0.5", "objects", "show");
 		Assert.Contains("Label: HUDBackdrop\nLabel: StartScreen\n" + string.Concat(Enumerable.Repeat("Label: Feather\n", 5)) + "Label: 0\nLabel: Ammo10\n", printed);
 		float[] y = Regex.Matches(printed, @"^Bird\(Clone\) tag=Player at \([-\d.]+, ([-\d.]+)", RegexOptions.Multiline).Select(m => float.Parse(m.Groups[1].Value)).ToArray();
@@ -85,12 +87,14 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void RestingOnAWallCostsAFeatherEachHalfSecondUntilTheBirdIsGone()
+	public void LeftToFallTheBirdRestsOnTheLowerWallLosingAFeatherEachHalfSecondUntilTheGameIsOver()
 	{
-		Settings((3, 0.5f));
-		string printed = Run("RunJumpShoot", "wait 0.4", "show", "wait 0.5", "show", "wait 0.5", "show", "wait 1.2", "show", "click Restart", "wait 2.7", "click Menu");
-		string[] shows = Regex.Split(printed, "Label: StartScreen\n").Skip(1).ToArray();
-		Assert.Equal(new[] { 5, 4, 3 }, shows.Select(s => Regex.Matches(s, "Label: Feather").Count));
+		// Scoring nothing, so that the game ends on the table.
+		Settings(LevelTests.wide, (27, 0f));
+		string printed = Run("RunJumpShoot", "press Jump", "wait 4.8", "show", "objects", "wait 0.6", "show", "objects", "wait 0.6", "show", "objects", "wait 1", "show", "click Restart", "press Jump", "wait 8", "click Menu");
+		Assert.Equal(new[] { 4, 3, 2 }, Regex.Matches(printed, "(Label: Feather\n)+").Select(m => m.Groups[1].Captures.Count));
+		// Above the wall's top at 5, less the fall of the frame printed.
+		Assert.All(Regex.Matches(printed, @"^Bird\(Clone\) tag=Player at \([-\d.]+, ([-\d.]+)", RegexOptions.Multiline), m => Assert.InRange(float.Parse(m.Groups[1].Value), 5.3f, 5.5f));
 		Assert.Equal(5, Count(printed.Substring(0, printed.IndexOf("Box: High")), "[audio] PlayerHit volume 1 pitch 1"));
 		Assert.Contains("Box: It's over, but you made it this far: 0\nButton: Menu\nButton: Restart\nButton: Quit\n", printed);
 		Assert.Equal(new[] { "RunJumpShoot", "RunJumpShoot", "Menu" }, Regex.Matches(printed, @"\[scene\] (\w+)").Select(m => m.Groups[1].Value));
@@ -99,7 +103,7 @@ public class LevelTests : Play
 	[Fact]
 	public void EnemyTriggersHitWithoutTheGrace()
 	{
-		Settings(LevelTests.level, (5, 1f));
+		Settings(LevelTests.straight, (5, 1f));
 		string printed = Run("RunJumpShoot", "press Jump", "wait 2.3", "objects", "wait 0.8", "objects");
 		Assert.DoesNotContain("[audio] PlayerHit", printed.Substring(0, printed.IndexOf("Bird(Clone)")));
 		Assert.Single(Regex.Matches(printed, "Bird\\(Clone\\)"));
