@@ -118,10 +118,12 @@ namespace UnityEngine
 			this.transform.position += motion;
 			foreach (Collider other in Physics.Colliders())
 			{
-				if (!other.isTrigger && other.transform.root != this.transform.root && this.Bounds().Overlaps(other.Bounds()))
+				Box box = this.Bounds();
+				Box hit = other.Bounds();
+				if (!other.isTrigger && other.transform.root != this.transform.root && box.Overlaps(hit))
 				{
 					Host.Send(this.gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other, moveDirection = motion.normalized });
-					this.transform.root.position += this.Bounds().Out(other.Bounds());
+					this.transform.root.position += box.Out(hit);
 				}
 			}
 		}
@@ -280,12 +282,15 @@ namespace UnityEngine
 			}
 			Physics.touching = now;
 			// A body that runs into a solid collider without a body is moved back out, deepest first.
-			foreach ((Collider body, Collider wall) in now.SelectMany(p => new[] { p, (p.Item2, p.Item1) }).OrderByDescending(p => p.Item1.Bounds().Out(p.Item2.Bounds()).magnitude))
+			IEnumerable<(Collider, Collider)> solid = now.SelectMany(p => new[] { p, (p.Item2, p.Item1) }).Where(p => !p.Item1.isTrigger && !p.Item2.isTrigger && p.Item1.attachedRigidbody != null && !p.Item1.attachedRigidbody.isKinematic && p.Item2.attachedRigidbody == null);
+			foreach ((Collider body, Collider wall) in solid.OrderByDescending(p => p.Item1.Bounds().Out(p.Item2.Bounds()).magnitude))
 			{
-				Rigidbody rigidbody = body.attachedRigidbody;
-				if (!body.isTrigger && !wall.isTrigger && rigidbody != null && !rigidbody.isKinematic && wall.attachedRigidbody == null && body.Bounds().Overlaps(wall.Bounds()))
+				Box box = body.Bounds();
+				Box other = wall.Bounds();
+				if (box.Overlaps(other))
 				{
-					Vector3 push = body.Bounds().Out(wall.Bounds());
+					Rigidbody rigidbody = body.attachedRigidbody;
+					Vector3 push = box.Out(other);
 					body.transform.root.position += push;
 					rigidbody.velocity = new Vector3(push.x == 0f ? rigidbody.velocity.x : 0f, push.y == 0f ? rigidbody.velocity.y : 0f, push.z == 0f ? rigidbody.velocity.z : 0f);
 				}
