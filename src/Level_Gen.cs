@@ -85,6 +85,7 @@ public class Level_Gen : MonoBehaviour
                 this.Dud = streamReader.ReadLine();
             }
             this.GameAttsArray.pop();
+            streamReader.Close();
         }
         // Indexes count kept values only, every second line after the first. Fewer than two values
         // keeps the inspector values. Indexes 8 to 18 are not read here.
@@ -113,7 +114,7 @@ public class Level_Gen : MonoBehaviour
         this.PreUpperBlock = this.HighBound;
         this.PreLowerBlock = this.LowBound;
 		// The gap plus one block must fit between the bounds, or the generator removes itself.
-		if (!(this.Y_DimensionOfBlock + this.MinSpacing <= this.HighBound + this.LowBound))
+		if (!(this.Y_DimensionOfBlock + this.MinSpacing <= this.HighBound - this.LowBound))
         {
             print("invalid values");
             UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);

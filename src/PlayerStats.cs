@@ -46,6 +46,7 @@ public class PlayerStats : MonoBehaviour
 				Dud = GameAttributes.ReadLine();
 			}
 			GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
+			GameAttributes.Close();
 		}
 		// Item 27 is line 56 of the file; parsed as float and truncated, so "2.7" gives 2.
 		DifficultyMultiplier =(int) float.Parse("" + GameAttsArray[27]);

@@ -104,6 +104,7 @@ public class Player_Fly : MonoBehaviour
                 Dud = GetData.ReadLine();
             }
             GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
+            GetData.Close();
         }
         // Tuning is only applied when the file gave more than one value. Otherwise the field
         // defaults stay, and indexes up to 14 must exist or the lookups throw.

@@ -39,6 +39,7 @@ public class ProximityEmitter : MonoBehaviour
 			}
 			// Drops the trailing null that ended the loop.
 			this.GameAttsArray.pop();
+			streamReader.Close();
 		}
 		// Without the file, DetectRange and DetectHeight stay 0 and the emitter never turns on.
 		// Index 17 is file line 36 and index 18 is line 37.

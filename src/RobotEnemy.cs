@@ -56,6 +56,7 @@ public class RobotEnemy : MonoBehaviour
 				this.Dud = streamReader.ReadLine();
 			}
 			this.GameAttsArray.pop();
+			streamReader.Close();
 		}
 		// Uses the same file layout as ProximityEmitter. Index 16, file line 34, sets CatchUp,
 		// which keeps 5 if there is no file.

@@ -46,6 +46,7 @@ public class RobotHazard : MonoBehaviour
             }
             // The loop pushes the null that ends the file, so the last entry is removed.
             this.GameAttsArray.pop();
+            streamReader.Close();
         }
         // With one or no values read, the default speed of 50 stays.
         if (this.GameAttsArray.Count > 1)

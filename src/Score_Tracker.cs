@@ -81,6 +81,7 @@ public class Score_Tracker : MonoBehaviour
             // This uses the same paired-line read as the flyer script. Index 27 must exist or the
             // difficulty lookup throws.
             GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
+            GetData.Close();
         }
         DifficultyMultiplier = (int)float.Parse("" + GameAttsArray[27]);
         RunOnce = true;
@@ -99,6 +100,7 @@ public class Score_Tracker : MonoBehaviour
                 ScoreArray.Add(ScoreName);
                 ScoreArray.Add(Score);
             }
+            OpenScore.Close();
         }
         else
         {

@@ -20,6 +20,7 @@ public class Score_Tracker_Example : MonoBehaviour
                 Debug.Log(Ln);
                 Ln = OpenScore.ReadLine();
             }
+            OpenScore.Close();
             Debug.Log(Path.GetFileName("Score"));
         }
         else
