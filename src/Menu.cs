@@ -135,7 +135,13 @@ public class Menu : MonoBehaviour
 	
 	public void displayScores()
 	{
-		// Reads items 0–29, so the score file must yield at least ten entries.
+		// Reads items 0–29: a missing or short score file is shown with blank entries up to ten.
+		while (ScoreArray.Count < 30)
+		{
+			ScoreArray.Add(ScoreArray.Count / 3 + 1);
+			ScoreArray.Add("");
+			ScoreArray.Add("");
+		}
 		GUI.Box(new Rect(Screen.width/2,Screen.height/4,Screen.width/3,Screen.height/1.7f), "High Scores:\n" + ScoreArray[0] + ".   " + ScoreArray[1] + ":   " + ScoreArray[2] + "\n" + ScoreArray[3] + ".   " + ScoreArray[4] + ":   " + ScoreArray[5] + "\n" + ScoreArray[6] + ".   " + ScoreArray[7] + ":   " + ScoreArray[8] + "\n" + ScoreArray[9] + ".   " + ScoreArray[10] + ":   " + ScoreArray[11] + "\n" + ScoreArray[12] + ".   " + ScoreArray[13] + ":   " + ScoreArray[14] + "\n" + ScoreArray[15] + ".   " + ScoreArray[16] + ":   " + ScoreArray[17] + "\n" + ScoreArray[18] + ".   " + ScoreArray[19] + ":   " + ScoreArray[20] + "\n" + ScoreArray[21] + ".   " + ScoreArray[22] + ":   " + ScoreArray[23] + "\n" + ScoreArray[24] + ".   " + ScoreArray[25] + ":   " + ScoreArray[26] + "\n" + ScoreArray[27] + ".   " + ScoreArray[28] + ":   " + ScoreArray[29]);
 		if(GUI.Button(new Rect(Screen.width*.5f,Screen.height*.85f,Screen.width/3,Screen.height*.1f), "Reset All"))
 		{

@@ -98,13 +98,21 @@ public class Score_Tracker : MonoBehaviour
                 ScoreName = OpenScore.ReadLine();
                 Score = OpenScore.ReadLine();
                 ScoreArray.Add(ScoreName);
-                ScoreArray.Add(Score);
+                ScoreArray.Add(Score ?? "0");
             }
             OpenScore.Close();
         }
         else
         {
             print("Could not Open the file: " + "Score" + " for reading.");
+        }
+        // A missing or short file leaves empty entries, scored 0, up to ten.
+        while (ScoreArray.Count < 30)
+        {
+            ScoreNum++;
+            ScoreArray.Add(ScoreNum);
+            ScoreArray.Add("");
+            ScoreArray.Add("0");
         }
     }
 
@@ -122,8 +130,7 @@ public class Score_Tracker : MonoBehaviour
             //Check for a new high score
             while ((ComparingScore<10)&&(NewHighScore==false))
             {
-                // Score sits at offset 2 of each triple. Ten full triples must have been loaded,
-                // or the index throws.
+                // Score sits at offset 2 of each triple. Start has loaded or made ten triples.
                 ScoreToCompair = ""+ScoreArray[(ComparingScore*3)+2];
                 if(NewScore>int.Parse(ScoreToCompair))
                 {

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -55,6 +56,10 @@ public class MenuTests : Play
 		Assert.EndsWith(" | 10.   Jo:   10", tables.First());
 		Assert.Equal(Data("ScoreReset"), Data("Score"));
 		Assert.Equal(Enumerable.Range(1, 10).Select(n => n + ".   Player:   " + (110 - 10 * n)), tables.Last().Split(" | ").Skip(1));
+		// A short score file is shown with blank entries up to ten.
+		File.WriteAllText(Path.Combine("Phoenix Rush_Data", "Score"), "High Score File: \nAda\n120\n");
+		printed = Run("Menu", "click Go back", "wait 0.1", "click Best Scores", "show");
+		Assert.Contains("Box: High Scores: | 1.   Ada:   120" + string.Concat(Enumerable.Range(2, 9).Select(n => " | " + n + ".   :   ")) + "\n", printed);
 	}
 
 	[Fact]

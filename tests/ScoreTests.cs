@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -27,6 +28,11 @@ public class ScoreTests : Play
 		Renderer egg = GameObject.FindWithTag("EasterEgg").GetComponent<Renderer>();
 		Assert.Equal("Santa" + (int)(Time.time * 10f % 4f), egg.material.mainTexture.name);
 		Assert.Contains(shown, Run("Menu", "click Go back", "wait 0.1", "click Best Scores", "show"));
+		// A short score file gets empty entries scored 0 up to ten, and the new score takes one.
+		File.WriteAllText(Path.Combine("Phoenix Rush_Data", "Score"), "High Score File: \nAda\n9999\n");
+		printed = Run("RunJumpShoot", ScoreTests.flight.Concat(new[] { "show", "type Zed", "click Done", "wait 0.1" }).ToArray());
+		score = int.Parse(Regex.Match(printed, @"You got a new High Score  \| (\d+) \|").Groups[1].Value);
+		Assert.Equal("High Score File: \r\nAda\r\n9999\r\nZed\r\n" + score + "\r\n" + string.Concat(Enumerable.Repeat("\r\n0\r\n", 8)), Data("Score"));
 	}
 
 	[Fact]
