@@ -129,6 +129,11 @@ public static class Scenes
 		mapGen.tag = "MapGen";
 		Level_Gen level = mapGen.GetComponent<Level_Gen>();
 		level.Bird = Scenes.BuildBird();
+		// Medium's shape of the level, kept when GameAtts is missing or short.
+		level.Y_DimensionOfBlock = 10f;
+		level.HighBound = 30f;
+		level.MinSpacing = 7f;
+		level.MaxSeperation = 2.5f;
 		// As tall as the block height of the difficulty files.
 		level.MapBlock = Host.Prefab(Scenes.Shape(Scenes.Make("MapBlock", Vector3.zero, typeof(Renderer)), new Vector3(1f, 10f, 1f), false));
 		level.MapBlock.tag = "Wall";
@@ -172,6 +177,11 @@ public static class Scenes
 		Player_Fly fly = bird.GetComponent<Player_Fly>();
 		fly.backDrop1 = Scenes.Picture("StartScreen");
 		fly.SectionBuffer = 5;
+		// Medium's climb and fall, kept when GameAtts is missing or short.
+		fly.BaseFallSpeed = 3f;
+		fly.BaseRiseSpeed = 3f;
+		fly.RiseFallDamp = 0.12f;
+		fly.RiseFallMax = 9f;
 		PlayerStats stats = bird.GetComponent<PlayerStats>();
 		stats.Weapon = weapon;
 		stats.FeatherTexture = Scenes.Picture("Feather");

@@ -67,6 +67,8 @@ public class Level_Gen : MonoBehaviour
     {
         this.ScoreArray = new UnityScript.Lang.Array();
         this.GameAttsArray = new UnityScript.Lang.Array();
+        this.IncreaseDifficultyAfter = 100;
+        this.DifficultyMultiplier = 1;
     }
 
 
@@ -87,9 +89,9 @@ public class Level_Gen : MonoBehaviour
             this.GameAttsArray.pop();
             streamReader.Close();
         }
-        // Indexes count kept values only, every second line after the first. Fewer than two values
+        // Indexes count kept values only, every second line after the first. Fewer than 28 values
         // keeps the inspector values. Indexes 8 to 18 are not read here.
-        if (this.GameAttsArray.Count > 1)
+        if (this.GameAttsArray.Count > 27)
         {
             this.Y_DimensionOfBlock = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[0]));
             this.HighBound = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[1]));
@@ -134,8 +136,8 @@ public class Level_Gen : MonoBehaviour
             this.PlayerPosX = this.Player.transform.position.x;
             // IncreaseDifficulty re-arms only halfway between steps, so each multiple of
             // IncreaseDifficultyAfter raises difficulty once even over several frames. With 100:
-            // raised at 100, re-armed at 150, raised at 200. A zero IncreaseDifficultyAfter makes
-            // the modulo throw.
+            // raised at 100, re-armed at 150, raised at 200. It is 100 until the settings file sets
+            // it, and a zero there makes the modulo throw.
             if (this.TotalPlayerDistance % this.IncreaseDifficultyAfter == 0 &&  this.TotalPlayerDistance > 1 && this.IncreaseDifficulty == true)
 	{
 		this.HazardBarrierProb = this.HazardBarrierProb + this.BarrierIncreaseProb;

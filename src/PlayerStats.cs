@@ -21,14 +21,14 @@ public class PlayerStats : MonoBehaviour
 	public GUIStyle SpecialAllignment;
 	public GUIStyle SpecialColour;
 	public GameObject Weapon;
-	private int DifficultyMultiplier;
+	private int DifficultyMultiplier = 1;
 	private string GameAtts;
 	private string Dud;
 	private List<string> GameAttsArray = new List<string>();
 	public AudioClip PlayerHitAudio;
 	
 	/// <summary>
-	/// Requires GameAtts, written by the menu's difficulty choice. The first line is skipped, then
+	/// Reads GameAtts, written by the menu's difficulty choice. The first line is skipped, then
 	/// lines alternate kept/discarded. The trailing null from end of file is added last and removed
 	/// by RemoveAt.
 	/// </summary>
@@ -48,8 +48,12 @@ public class PlayerStats : MonoBehaviour
 			GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
 			GameAttributes.Close();
 		}
-		// Item 27 is line 56 of the file; parsed as float and truncated, so "2.7" gives 2.
-		DifficultyMultiplier =(int) float.Parse("" + GameAttsArray[27]);
+		// Item 27 is line 56 of the file; parsed as float and truncated, so "2.7" gives 2. Without
+		// it the multiplier stays 1.
+		if (GameAttsArray.Count > 27)
+		{
+			DifficultyMultiplier =(int) float.Parse("" + GameAttsArray[27]);
+		}
 		CurrentHealth = StartingHealth;
 		TimeStarted = Time.time;
 		// Gives an invinHealth grace period at spawn, 0.5 s by default.

@@ -106,9 +106,9 @@ public class Player_Fly : MonoBehaviour
             GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
             GetData.Close();
         }
-        // Tuning is only applied when the file gave more than one value. Otherwise the field
-        // defaults stay, and indexes up to 14 must exist or the lookups throw.
-        if (GameAttsArray.Count > 1)
+        // Tuning is only applied when the file gave indexes up to 14. Otherwise the field
+        // defaults stay.
+        if (GameAttsArray.Count > 14)
         {
             CurSpeed = float.Parse("" + GameAttsArray[8]);
             MaxSpeed = float.Parse("" + GameAttsArray[9]);

@@ -59,8 +59,8 @@ public class RobotEnemy : MonoBehaviour
 			streamReader.Close();
 		}
 		// Uses the same file layout as ProximityEmitter. Index 16, file line 34, sets CatchUp,
-		// which keeps 5 if there is no file.
-		if (((System.Collections.ICollection)this.GameAttsArray).Count > 1)
+		// which keeps 5 if the file does not hold it.
+		if (((System.Collections.ICollection)this.GameAttsArray).Count > 16)
 		{
 			this.CatchUp = UnityScript.Lang.UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[16]));
 		}

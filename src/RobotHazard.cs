@@ -48,8 +48,8 @@ public class RobotHazard : MonoBehaviour
             this.GameAttsArray.pop();
             streamReader.Close();
         }
-        // With one or no values read, the default speed of 50 stays.
-        if (this.GameAttsArray.Count > 1)
+        // With index 15 not read, the default speed of 50 stays.
+        if (this.GameAttsArray.Count > 15)
         {
             this.MoveSpeed = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[15]));
         }

@@ -26,7 +26,7 @@ public class Score_Tracker : MonoBehaviour
     int HighScoreFoundAt;
 
     //difflicuty multiplier (to prevent users from cheating on higher levels of difficulty)
-    int DifficultyMultiplier;
+    int DifficultyMultiplier = 1;
     string GameAtts;
     string Dud;
     System.Collections.ArrayList GameAttsArray = new System.Collections.ArrayList();
@@ -78,12 +78,15 @@ public class Score_Tracker : MonoBehaviour
                 GameAttsArray.Add(GameAtts);
                 Dud = GetData.ReadLine();
             }
-            // This uses the same paired-line read as the flyer script. Index 27 must exist or the
-            // difficulty lookup throws.
+            // This uses the same paired-line read as the flyer script. Without index 27 the
+            // multiplier stays 1.
             GameAttsArray.RemoveAt(GameAttsArray.Count - 1);
             GetData.Close();
         }
-        DifficultyMultiplier = (int)float.Parse("" + GameAttsArray[27]);
+        if (GameAttsArray.Count > 27)
+        {
+            DifficultyMultiplier = (int)float.Parse("" + GameAttsArray[27]);
+        }
         RunOnce = true;
         if (File.Exists("Phoenix Rush_Data/Score"))
         {

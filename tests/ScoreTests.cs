@@ -55,5 +55,17 @@ public class ScoreTests : Play
 		Assert.Equal(new[] { 10f, 30f, 0f, 6f, 3f, 0.04f, 0.05f, 0.05f, 0.04f }, new[] { level.Y_DimensionOfBlock, level.HighBound, level.LowBound, level.MinSpacing, level.MaxSeperation, level.HazardBarrierProb, level.HazardUpDownProb, level.HazardFollowProb, level.HazardHalfBarrierProb });
 		Player_Fly fly = GameObject.FindWithTag("Player").GetComponent<Player_Fly>();
 		Assert.Equal(new[] { 14f, 35f, 0.7f, 3.5f, 3.5f, 0.15f, 10f }, new[] { fly.CurSpeed, fly.MaxSpeed, fly.Acceleration, fly.BaseFallSpeed, fly.BaseRiseSpeed, fly.RiseFallDamp, fly.RiseFallMax });
+		// With no file, then with Hard's first 20 values, the level keeps its inspector values and runs.
+		string[] hard = Data("Hard").Split('\n');
+		File.Delete(Path.Combine("Phoenix Rush_Data", "GameAtts"));
+		foreach (string file in new[] { "none", "20 values" })
+		{
+			string printed = Run("RunJumpShoot", "wait 1", "show");
+			Assert.DoesNotContain("[error]", printed);
+			Assert.Equal(7f, GameObject.FindWithTag("MapGen").GetComponent<Level_Gen>().MinSpacing);
+			Assert.Contains(Host.objects, o => o.name == "MapBlock(Clone)");
+			Assert.Contains("Label: Feather\n", printed);
+			File.WriteAllLines(Path.Combine("Phoenix Rush_Data", "GameAtts"), hard.Take(41));
+		}
 	}
 }
