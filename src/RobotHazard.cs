@@ -48,7 +48,7 @@ public class RobotHazard : MonoBehaviour
             this.GameAttsArray.pop();
             streamReader.Close();
         }
-        // With index 15 not read, the default speed of 50 stays.
+        // Without index 15 in the file, the default speed of 50 stays.
         if (this.GameAttsArray.Count > 15)
         {
             this.MoveSpeed = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[15]));
