@@ -61,11 +61,11 @@ public class DestructionManager : MonoBehaviour
 		{
 			// Impact damage scales with the other body's mass. Colliders without a Rigidbody count
 			// as mass 1.
-			this.health = (int)((float)this.health - magnitude * this.impactMultiplier * collision.rigidbody.mass);
+			this.health = (int)(this.health - magnitude * this.impactMultiplier * collision.rigidbody.mass);
 		}
 		else
 		{
-			this.health = (int)((float)this.health - magnitude * this.impactMultiplier);
+			this.health = (int)(this.health - magnitude * this.impactMultiplier);
 		}
 	}
 

@@ -17,7 +17,7 @@ public class GIFSanta : MonoBehaviour
 	{
 		// The frame cycles with time, e.g. at 10 fps with 4 frames, t = 1.25 gives 12.5 % 4, which
 		// is frame 0.
-		int value = (int)(Time.time * (float)this.framesPerSecond % (float)this.frames.Length);
+		int value = (int)(Time.time * this.framesPerSecond % this.frames.Length);
 		this.renderer.material.mainTexture = this.frames[value];
 	}
 

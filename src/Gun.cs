@@ -17,16 +17,16 @@ public class Gun : MonoBehaviour
 		{
 			// Needs a Camera on this object. Rays reach 50 units.
 			Ray ray = this.camera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit raycastHit = default(RaycastHit);
+			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit, 50f))
 			{
 				Rigidbody rigidbody = raycastHit.rigidbody;
-				if ((bool)raycastHit.rigidbody)
+				if (raycastHit.rigidbody)
 				{
 					// Pushes away from the gun rather than along the ray, and applies the force at
 					// the hit point so the body can spin.
 					Vector3 vector = rigidbody.transform.position - this.transform.position;
-					rigidbody.AddForceAtPosition(vector.normalized * (float)this.forceMultiplier, raycastHit.point);
+					rigidbody.AddForceAtPosition(vector.normalized * this.forceMultiplier, raycastHit.point);
 				}
 			}
 		}

@@ -32,7 +32,7 @@ public class HUD : MonoBehaviour
 		{
 			GUIStyle gUIStyle = new GUIStyle();
 			gUIStyle.normal.background = this.backDrop1;
-			GUI.Label(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, gUIStyle);
+			GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, gUIStyle);
 		}
 	}
 

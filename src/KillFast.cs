@@ -26,9 +26,9 @@ public class KillFast : MonoBehaviour
     {
         // Destroys on the first frame where more than KillIn seconds have passed, so lifetime
         // rounds up to a frame.
-        if (!(bool)(this.StartTime + this.KillIn >= Time.time))
+        if (!(this.StartTime + this.KillIn >= Time.time))
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 }

@@ -13,26 +13,26 @@ public class LevelGUI : MonoBehaviour
 
     public virtual void levelSelect()
     {
-        GUI.BeginGroup(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height));
+        GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
         // Buttons use fixed x and y with screen-relative size, so their layout shifts with
         // resolution.
-        if (GUI.Button(new Rect((float)220, (float)170, Screen.width * 0.327f, Screen.height * 0.1f), "Easy"))
+        if (GUI.Button(new Rect(220, 170, Screen.width * 0.327f, Screen.height * 0.1f), "Easy"))
         {
             System.IO.File.Copy("Phoenix Rush_Data/Easy", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
-        if (GUI.Button(new Rect((float)220, (float)270, Screen.width * 0.327f, Screen.height * 0.1f), "Normal"))
+        if (GUI.Button(new Rect(220, 270, Screen.width * 0.327f, Screen.height * 0.1f), "Normal"))
         {
             System.IO.File.Copy("Phoenix Rush_Data/Medium", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
-        if (GUI.Button(new Rect((float)220, (float)370, Screen.width * 0.327f, Screen.height * 0.1f), "Hard"))
+        if (GUI.Button(new Rect(220, 370, Screen.width * 0.327f, Screen.height * 0.1f), "Hard"))
         {
             System.IO.File.Copy("Phoenix Rush_Data/Hard", "Phoenix Rush_Data/GameAtts", true);
             Application.LoadLevel("RunJumpShoot");
         }
         // Going back swaps which menu component draws; both live on the same object.
-        if (GUI.Button(new Rect((float)220, (float)470, (float)180, (float)40), "Go back"))
+        if (GUI.Button(new Rect(220, 470, 180, 40), "Go back"))
         {
             Component component = this.GetComponent("Menu");
             Boo.Lang.Runtime.RuntimeServices.SetProperty(component, "enabled", true);

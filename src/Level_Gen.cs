@@ -111,7 +111,7 @@ public class Level_Gen : MonoBehaviour
             this.HazardHalfBarrierProb = UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[26]));
             this.DifficultyMultiplier = (int)UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[27]));
         }
-        UnityEngine.Object.Instantiate(this.Bird, new Vector3((float)0, (this.LowBound + this.HighBound) / 2, (float)0), Quaternion.Euler((float)0, (float)90, (float)0));
+        UnityEngine.Object.Instantiate(this.Bird, new Vector3(0, (this.LowBound + this.HighBound) / 2, 0), Quaternion.Euler(0, 90, 0));
         this.Player = GameObject.FindWithTag("Player");
         this.PreUpperBlock = this.HighBound;
         this.PreLowerBlock = this.LowBound;
@@ -119,11 +119,11 @@ public class Level_Gen : MonoBehaviour
 		if (!(this.Y_DimensionOfBlock + this.MinSpacing <= this.HighBound - this.LowBound))
         {
             print("invalid values");
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
-        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3((float)this.SectionsAcross, (float)-15, (float)10), Quaternion.Euler((float)90, (float)-180, (float)0));
-        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3((float)this.SectionsAcross, (float)15, (float)10), Quaternion.Euler((float)90, (float)-180, (float)0));
-        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3((float)this.SectionsAcross, (float)45, (float)10), Quaternion.Euler((float)90, (float)-180, (float)0));
+        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3(this.SectionsAcross, -15, 10), Quaternion.Euler(90, -180, 0));
+        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3(this.SectionsAcross, 15, 10), Quaternion.Euler(90, -180, 0));
+        UnityEngine.Object.Instantiate(this.BackgroundSection, new Vector3(this.SectionsAcross, 45, 10), Quaternion.Euler(90, -180, 0));
         this.SectionBoundary = true;
     }
 
@@ -176,7 +176,7 @@ public class Level_Gen : MonoBehaviour
 	}
 
             // Columns keep coming until they reach 30 units past the player, one column per frame.
-            if (!((float)this.SectionsAcross >= this.PlayerPosX + 30))
+            if (!(this.SectionsAcross >= this.PlayerPosX + 30))
             {
                 // SectionBoundary is set in Start and never cleared here, so this branch runs only
                 // if it is cleared elsewhere.
@@ -189,10 +189,10 @@ public class Level_Gen : MonoBehaviour
                     if (UnityEngine.Random.value < this.HazardBarrierProb)
                     {
                         GameObject HazardBarrierInstant;
-                        HazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardBarrier, new Vector3((float)this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, -0.1f), Quaternion.Euler((float)0, (float)0, (float)0)) as GameObject);
+                        HazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardBarrier, new Vector3(this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, -0.1f), Quaternion.Euler(0, 0, 0)) as GameObject);
 
                         // A full barrier is scaled to 1.2 times the open gap.
-                        HazardBarrierInstant.transform.localScale = new Vector3((float)1, (this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) * 1.2f, (float)1);
+                        HazardBarrierInstant.transform.localScale = new Vector3(1, (this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) * 1.2f, 1);
 			            this.HazardSpawned = true;
                     }
 
@@ -211,26 +211,26 @@ public class Level_Gen : MonoBehaviour
                         }
 
                         GameObject HalfHazardBarrierInstant;
-                        HalfHazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardHalfBarrier, new Vector3((float)this.SectionsAcross, HalfBarrierTempYPoz, -0.1f), Quaternion.Euler((float)0, (float)0, (float)HalfBarrierTempRotation)) as GameObject);
+                        HalfHazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardHalfBarrier, new Vector3(this.SectionsAcross, HalfBarrierTempYPoz, -0.1f), Quaternion.Euler(0, 0, HalfBarrierTempRotation)) as GameObject);
 
-                        HalfHazardBarrierInstant.transform.localScale = new Vector3((float)1, ((this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) / 2), (float)1);
+                        HalfHazardBarrierInstant.transform.localScale = new Vector3(1, ((this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) / 2), 1);
 			            this.HazardSpawned = true;
                     }
 
                     if (UnityEngine.Random.value < this.HazardUpDownProb && this.HazardSpawned == false && this.SectionsAcross % 2 == 0)
                     {
-                        UnityEngine.Object.Instantiate(this.HazardUpDown, new Vector3((float)this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, (float)0), Quaternion.Euler((float)0, (float)0, (float)0));
+                        UnityEngine.Object.Instantiate(this.HazardUpDown, new Vector3(this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, 0), Quaternion.Euler(0, 0, 0));
                         this.HazardSpawned = true;
                     }
 
                     if (UnityEngine.Random.value < this.HazardFollowProb && this.HazardSpawned == false && this.SectionsAcross % 2 == 0)
                     {
-                        UnityEngine.Object.Instantiate(this.HazardFollow, new Vector3((float)this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, (float)0), Quaternion.Euler((float)0, (float)0, (float)0));
+                        UnityEngine.Object.Instantiate(this.HazardFollow, new Vector3(this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, 0), Quaternion.Euler(0, 0, 0));
                         this.HazardSpawned = true;
                     }
                 }
-                UnityEngine.Object.Instantiate(this.MapBlock, new Vector3((float)this.SectionsAcross, this.UpperBlock, (float)0), Quaternion.Euler((float)0, (float)0, (float)0));
-                UnityEngine.Object.Instantiate(this.MapBlock, new Vector3((float)this.SectionsAcross, this.LowerBlock, (float)0), Quaternion.Euler((float)0, (float)0, (float)180));
+                UnityEngine.Object.Instantiate(this.MapBlock, new Vector3(this.SectionsAcross, this.UpperBlock, 0), Quaternion.Euler(0, 0, 0));
+                UnityEngine.Object.Instantiate(this.MapBlock, new Vector3(this.SectionsAcross, this.LowerBlock, 0), Quaternion.Euler(0, 0, 180));
                 // Kept as limits for the next column's random step.
                 this.PreUpperBlock = this.UpperBlock;
                 this.PreLowerBlock = this.LowerBlock;
@@ -253,12 +253,12 @@ public class Level_Gen : MonoBehaviour
     public virtual void Generate_Section()
     {
         this.UpperBlock = UnityEngine.Random.value * (this.HighBound - (this.Y_DimensionOfBlock + this.MinSpacing)) + (this.Y_DimensionOfBlock + this.MinSpacing);
-        while ((bool)(this.UpperBlock > this.PreUpperBlock + this.MaxSeperation || this.UpperBlock < this.PreUpperBlock - this.MaxSeperation))
+        while (this.UpperBlock > this.PreUpperBlock + this.MaxSeperation || this.UpperBlock < this.PreUpperBlock - this.MaxSeperation)
         {
             this.UpperBlock = UnityEngine.Random.value * (this.HighBound - (this.Y_DimensionOfBlock + this.MinSpacing)) + (this.Y_DimensionOfBlock + this.MinSpacing);
         }
         this.LowerBlock = UnityEngine.Random.value * (this.UpperBlock - (this.Y_DimensionOfBlock + this.MinSpacing)) + this.LowBound;
-        while ((bool)(this.LowerBlock > this.PreLowerBlock + this.MaxSeperation || this.LowerBlock < this.PreLowerBlock - this.MaxSeperation))
+        while (this.LowerBlock > this.PreLowerBlock + this.MaxSeperation || this.LowerBlock < this.PreLowerBlock - this.MaxSeperation)
         {
             this.LowerBlock = UnityEngine.Random.value * (this.UpperBlock - (this.Y_DimensionOfBlock + this.MinSpacing)) + this.LowBound;
         }
@@ -269,23 +269,23 @@ public class Level_Gen : MonoBehaviour
     {
         GUI.skin = this.CustomGUI;
         // Font sizes scale with screen width; at 1000 pixels the box font is 22.
-        GUI.skin.box.fontSize = (int)((int)Screen.width * 0.022f);
-        GUI.skin.button.fontSize = (int)((int)Screen.width * 0.03f);
+        GUI.skin.box.fontSize = (int)(Screen.width * 0.022f);
+        GUI.skin.button.fontSize = (int)(Screen.width * 0.03f);
         GUI.skin.label.fontSize = (int)(Screen.width * 0.07f);
-        if ((bool)this.GameOver)
+        if (this.GameOver)
         {
             // The score shown is distance times DifficultyMultiplier.
             this.ScoreArray = ((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).ScoreArray;
-            if ((bool)((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore && !(bool)this.HighScoreAdded)
+            if (((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore && !this.HighScoreAdded)
             {
-                GUI.Box(new Rect((float)(Screen.width / 2 - Screen.width / 6), (float)(Screen.height / 6), (float)(Screen.width / 3), (float)(Screen.height / 4)), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Congratulations \n You got a new High Score \n", this.TotalPlayerDistance * this.DifficultyMultiplier), "\n Please Enter Your Name"));
+                GUI.Box(new Rect(Screen.width / 2 - Screen.width / 6, Screen.height / 6, Screen.width / 3, Screen.height / 4), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Congratulations \n You got a new High Score \n", this.TotalPlayerDistance * this.DifficultyMultiplier), "\n Please Enter Your Name"));
                 // Name input is limited to 15 characters.
-                this.Name = GUI.TextField(new Rect((float)(Screen.width / 2 - Screen.width / 7), Screen.height / 2.3f, Screen.width / 3.5f, (float)(Screen.height / 12)), this.Name, (int)15);
-                if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 10), Screen.height / 1.8f, (float)(Screen.width / 5), (float)(Screen.height / 13)), "Done"))
+                this.Name = GUI.TextField(new Rect(Screen.width / 2 - Screen.width / 7, Screen.height / 2.3f, Screen.width / 3.5f, Screen.height / 12), this.Name, 15);
+                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 10, Screen.height / 1.8f, Screen.width / 5, Screen.height / 13), "Done"))
                 {
-                    if (this.Name == "Pinkie Pie" && !(bool)GameObject.FindWithTag("EasterEgg"))
+                    if (this.Name == "Pinkie Pie" && !GameObject.FindWithTag("EasterEgg"))
                     {
-                        UnityEngine.Object.Instantiate(this.EasterEgg, new Vector3((float)0, (float)0, (float)0), Quaternion.Euler((float)0, (float)0, (float)0));
+                        UnityEngine.Object.Instantiate(this.EasterEgg, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
                     }
                     this.PlayerName = this.Name;
                     this.HighScoreAdded = true;
@@ -293,27 +293,27 @@ public class Level_Gen : MonoBehaviour
             }
             // The score table shows ten rows of three entries, needing at least 30 entries in
             // ScoreArray.
-            if (!(bool)((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore || (bool)this.HighScoreAdded)
+            if (!((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore || this.HighScoreAdded)
             {
-                GUI.Box(new Rect((float)(Screen.width / 3), (float)0, (float)(Screen.width / 3), Screen.height / 1.7f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("High Scores:\n", this.ScoreArray[0]), ".   "), this.ScoreArray[1]), ":   "), this.ScoreArray[2]), "\n"), this.ScoreArray[3]), ".   "), this.ScoreArray[4]), ":   "), this.ScoreArray[5]), "\n"), this.ScoreArray[6]), ".   "), this.ScoreArray[7]), ":   "), this.ScoreArray[8]), "\n"), this.ScoreArray[9]), ".   "), this.ScoreArray[10]), ":   "), this.ScoreArray[11]), "\n"), this.ScoreArray[12]), ".   "), this.ScoreArray[13]), ":   "), this.ScoreArray[14]), "\n"), this.ScoreArray[15]), ".   "), this.ScoreArray[16]), ":   "), this.ScoreArray[17]), "\n"), this.ScoreArray[18]), ".   "), this.ScoreArray[19]), ":   "), this.ScoreArray[20]), "\n"), this.ScoreArray[21]), ".   "), this.ScoreArray[22]), ":   "), this.ScoreArray[23]), "\n"), this.ScoreArray[24]), ".   "), this.ScoreArray[25]), ":   "), this.ScoreArray[26]), "\n"), this.ScoreArray[27]), ".   "), this.ScoreArray[28]), ":   "), this.ScoreArray[29]));
+                GUI.Box(new Rect(Screen.width / 3, 0, Screen.width / 3, Screen.height / 1.7f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("High Scores:\n", this.ScoreArray[0]), ".   "), this.ScoreArray[1]), ":   "), this.ScoreArray[2]), "\n"), this.ScoreArray[3]), ".   "), this.ScoreArray[4]), ":   "), this.ScoreArray[5]), "\n"), this.ScoreArray[6]), ".   "), this.ScoreArray[7]), ":   "), this.ScoreArray[8]), "\n"), this.ScoreArray[9]), ".   "), this.ScoreArray[10]), ":   "), this.ScoreArray[11]), "\n"), this.ScoreArray[12]), ".   "), this.ScoreArray[13]), ":   "), this.ScoreArray[14]), "\n"), this.ScoreArray[15]), ".   "), this.ScoreArray[16]), ":   "), this.ScoreArray[17]), "\n"), this.ScoreArray[18]), ".   "), this.ScoreArray[19]), ":   "), this.ScoreArray[20]), "\n"), this.ScoreArray[21]), ".   "), this.ScoreArray[22]), ":   "), this.ScoreArray[23]), "\n"), this.ScoreArray[24]), ".   "), this.ScoreArray[25]), ":   "), this.ScoreArray[26]), "\n"), this.ScoreArray[27]), ".   "), this.ScoreArray[28]), ":   "), this.ScoreArray[29]));
             }
-            if (!(bool)((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore || (bool)this.HighScoreAdded)
+            if (!((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore || this.HighScoreAdded)
             {
                 // The distance box shows only when no new high score was set.
-                if (!(bool)((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore)
+                if (!((Score_Tracker)this.GetComponent(typeof(Score_Tracker))).NewHighScore)
                 {
                     this.SpecialAtt.fontSize = (int)(Screen.width * 0.022f);
-                    GUI.Box(new Rect((float)(Screen.width / 3 + Screen.width / 24), Screen.height / 1.8f, (float)(Screen.width / 4), Screen.height / 5.5f), RuntimeServices.op_Addition("It's over, but you made it this far: ", this.TotalPlayerDistance * this.DifficultyMultiplier), this.SpecialAtt);
+                    GUI.Box(new Rect(Screen.width / 3 + Screen.width / 24, Screen.height / 1.8f, Screen.width / 4, Screen.height / 5.5f), RuntimeServices.op_Addition("It's over, but you made it this far: ", this.TotalPlayerDistance * this.DifficultyMultiplier), this.SpecialAtt);
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 10), Screen.height / 1.32f, (float)(Screen.width / 5), (float)(Screen.height / 13)), "Menu"))
+                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 10, Screen.height / 1.32f, Screen.width / 5, Screen.height / 13), "Menu"))
                 {
                     Application.LoadLevel("Menu");
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 10), Screen.height / 1.2f, (float)(Screen.width / 5), (float)(Screen.height / 13)), "Restart"))
+                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 10, Screen.height / 1.2f, Screen.width / 5, Screen.height / 13), "Restart"))
                 {
                     Application.LoadLevel("RunJumpShoot");
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 10), Screen.height / 1.1f, (float)(Screen.width / 5), (float)(Screen.height / 13)), "Quit"))
+                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 10, Screen.height / 1.1f, Screen.width / 5, Screen.height / 13), "Quit"))
                 {
                     Application.Quit();
                 }

@@ -38,7 +38,7 @@ public class MouseOrbit : MonoBehaviour
 		Vector3 eulerAngles = this.transform.eulerAngles;
 		this.x = eulerAngles.y;
 		this.y = eulerAngles.x;
-		if ((bool)this.rigidbody)
+		if (this.rigidbody)
 		{
 			// Stops physics from rotating a camera that carries a Rigidbody.
 			this.rigidbody.freezeRotation = true;
@@ -47,7 +47,7 @@ public class MouseOrbit : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool)this.target)
+		if (this.target)
 		{
 			float axis = Input.GetAxis("Mouse ScrollWheel");
 			// Scroll zooms at 220 units per second for each unit of the wheel axis.
@@ -77,7 +77,7 @@ public class MouseOrbit : MonoBehaviour
 	{
 		this.x += Input.GetAxis("Mouse X") * this.xSpeed * Time.deltaTime;
 		this.y -= Input.GetAxis("Mouse Y") * this.ySpeed * Time.deltaTime;
-		this.y = MouseOrbit.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
+		this.y = MouseOrbit.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
 		Quaternion quaternion = Quaternion.Euler(this.y, this.x, 0f);
 		Vector3 vector = quaternion * new Vector3(0f, 0f, -this.distance) + this.target.position;
 		this.transform.rotation = quaternion;
@@ -89,7 +89,7 @@ public class MouseOrbit : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateDistance()
 	{
-		this.y = MouseOrbit.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
+		this.y = MouseOrbit.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
 		Quaternion quaternion = Quaternion.Euler(this.y, this.x, 0f);
 		Vector3 vector = quaternion * new Vector3(0f, 0f, -this.distance) + this.target.position;
 		this.transform.rotation = quaternion;

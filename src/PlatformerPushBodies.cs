@@ -31,7 +31,7 @@ public class PlatformerPushBodies : MonoBehaviour
 			int num = 1 << attachedRigidbody.gameObject.layer % 32;
 			// Pushes are skipped when the move points steeply downward, below -0.3 on y, as when
 			// landing on the body.
-			if ((num & this.pushLayers.value) != 0 && (double)hit.moveDirection.y >= -0.30000001192092896)
+			if ((num & this.pushLayers.value) != 0 && hit.moveDirection.y >= -0.3f)
 			{
 				// Only the horizontal part of the move is kept, and the speed is capped at
 				// walkSpeed.

@@ -31,7 +31,7 @@ public class ProximityEmitter : MonoBehaviour
 			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
 			this.GameAtts = "Bypass First Line";
 			this.Dud = streamReader.ReadLine();
-			while (this.GameAtts != (string)null)
+			while (this.GameAtts != null)
 			{
 				this.GameAtts = streamReader.ReadLine();
 				this.GameAttsArray.push(this.GameAtts);
@@ -43,7 +43,7 @@ public class ProximityEmitter : MonoBehaviour
 		}
 		// Without the file, DetectRange and DetectHeight stay 0 and the emitter never turns on.
 		// Index 17 is file line 36 and index 18 is line 37.
-		if (((System.Collections.ICollection)this.GameAttsArray).Count > 18)
+		if (this.GameAttsArray.Count > 18)
 		{
 			this.DetectRange = UnityScript.Lang.UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[17]));
 			this.DetectHeight = UnityScript.Lang.UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[18]));

@@ -49,7 +49,7 @@ public class RobotEnemy : MonoBehaviour
 			System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
 			this.GameAtts = "Bypass First Line";
 			this.Dud = streamReader.ReadLine();
-			while (this.GameAtts != (string)null)
+			while (this.GameAtts != null)
 			{
 				this.GameAtts = streamReader.ReadLine();
 				this.GameAttsArray.push(this.GameAtts);
@@ -60,7 +60,7 @@ public class RobotEnemy : MonoBehaviour
 		}
 		// Uses the same file layout as ProximityEmitter. Index 16, file line 34, sets CatchUp,
 		// which keeps 5 if the file does not hold it.
-		if (((System.Collections.ICollection)this.GameAttsArray).Count > 16)
+		if (this.GameAttsArray.Count > 16)
 		{
 			this.CatchUp = UnityScript.Lang.UnityBuiltins.parseFloat(RuntimeServices.op_Addition(string.Empty, this.GameAttsArray[16]));
 		}
@@ -80,12 +80,12 @@ public class RobotEnemy : MonoBehaviour
 			this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(this.transform.position.x, this.Player.transform.position.y, 0f), Time.deltaTime * this.CatchUpVar);
 			// After stopping at an upper obstacle, pursuit resumes only once the player drops
 			// below that height. The lower check mirrors this.
-			if ((double)this.Player.transform.position.y < (double)this.Upper && this.HitUpper)
+			if (this.Player.transform.position.y < this.Upper && this.HitUpper)
 			{
 				this.CatchUpVar = this.CatchUp;
 				this.HitUpper = false;
 			}
-			if ((double)this.Player.transform.position.y > (double)this.Lower && this.HitLower)
+			if (this.Player.transform.position.y > this.Lower && this.HitLower)
 			{
 				this.CatchUpVar = this.CatchUp;
 				this.HitLower = false;
@@ -111,7 +111,7 @@ public class RobotEnemy : MonoBehaviour
 		if (!Trigger.CompareTag("Player"))
 		{
 			this.CatchUpVar = 0f;
-			if ((double)this.transform.position.y <= (double)this.StartPoint.y)
+			if (this.transform.position.y <= this.StartPoint.y)
 			{
 				this.Lower = this.transform.position.y;
 				this.HitLower = true;

@@ -63,11 +63,11 @@ public class RobotHazard : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((bool)this.DirectionUp)
+        if (this.DirectionUp)
         {
             this.transform.Translate(Vector3.up * Time.deltaTime * this.MoveSpeed);
         }
-        if (!(bool)this.DirectionUp)
+        if (!this.DirectionUp)
         {
             this.transform.Translate(Vector3.down * Time.deltaTime * this.MoveSpeed);
         }
@@ -81,9 +81,9 @@ public class RobotHazard : MonoBehaviour
 
     public virtual void OnParticleCollision()
     {
-        UnityEngine.Object.Instantiate((UnityEngine.Object)this.RobotExplode, this.transform.position, Quaternion.EulerAngles((float)0, (float)0, (float)0));
+        UnityEngine.Object.Instantiate(this.RobotExplode, this.transform.position, Quaternion.EulerAngles(0, 0, 0));
         AudioSource.PlayClipAtPoint(this.HazardDeath, this.transform.position);
-        UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 
 
@@ -93,15 +93,15 @@ public class RobotHazard : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider Trigger)
     {
-        if ((bool)Trigger.CompareTag("Player"))
+        if (Trigger.CompareTag("Player"))
         {
-            UnityEngine.Object.Instantiate((UnityEngine.Object)this.RobotExplode, this.transform.position, Quaternion.EulerAngles((float)0, (float)0, (float)0));
+            UnityEngine.Object.Instantiate(this.RobotExplode, this.transform.position, Quaternion.EulerAngles(0, 0, 0));
             AudioSource.PlayClipAtPoint(this.HazardDeath, this.transform.position);
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
-        if (!(bool)Trigger.CompareTag("Player"))
+        if (!Trigger.CompareTag("Player"))
         {
-            if ((bool)this.DirectionUp)
+            if (this.DirectionUp)
             {
                 this.DirectionUp = false;
             }
