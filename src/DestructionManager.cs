@@ -29,25 +29,19 @@ public class DestructionManager : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForFixedUpdate();
-			Rigidbody chunkRB = this.rigidbody;
-			Vector3 chunkAngVelocity = chunkRB.angularVelocity;
 			// Spin damage is rounded to whole points, e.g. angular speed 40 times 0.05 gives 2.
-			this.health -= (int)Mathf.Round(chunkAngVelocity.magnitude * this.twistMultiplier);
+			this.health -= (int)Mathf.Round(this.rigidbody.angularVelocity.magnitude * this.twistMultiplier);
 			if (this.health < 1)
 			{
 				// Waits one more frame before spawning the pieces.
 				yield return null;
-				IEnumerator enumerator = this.transform.GetEnumerator();
-				while (enumerator.MoveNext())
+				foreach (Transform child in this.transform)
 				{
-					object current = enumerator.Current;
-					Transform child = (Transform)current;
-					GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.replacer, child.position, this.transform.rotation);
-					Rigidbody rigidbody = gameObject.rigidbody;
+					Rigidbody piece = ((GameObject)UnityEngine.Object.Instantiate(this.replacer, child.position, this.transform.rotation)).rigidbody;
 					// Each piece takes the velocity of its own point on the whole, so the break-up
 					// keeps the motion and spin.
-					rigidbody.velocity = this.rigidbody.GetPointVelocity(child.position);
-					rigidbody.AddTorque(this.rigidbody.angularVelocity);
+					piece.velocity = this.rigidbody.GetPointVelocity(child.position);
+					piece.AddTorque(this.rigidbody.angularVelocity);
 				}
 				UnityEngine.Object.Destroy(this.gameObject);
 			}

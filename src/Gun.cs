@@ -21,12 +21,11 @@ public class Gun : MonoBehaviour
 			if (Physics.Raycast(ray, out raycastHit, 50f))
 			{
 				Rigidbody rigidbody = raycastHit.rigidbody;
-				if (raycastHit.rigidbody)
+				if (rigidbody)
 				{
 					// Pushes away from the gun rather than along the ray, and applies the force at
 					// the hit point so the body can spin.
-					Vector3 vector = rigidbody.transform.position - this.transform.position;
-					rigidbody.AddForceAtPosition(vector.normalized * this.forceMultiplier, raycastHit.point);
+					rigidbody.AddForceAtPosition((rigidbody.transform.position - this.transform.position).normalized * this.forceMultiplier, raycastHit.point);
 				}
 			}
 		}

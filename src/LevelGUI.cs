@@ -34,10 +34,8 @@ public class LevelGUI : MonoBehaviour
         // Going back swaps which menu component draws; both live on the same object.
         if (GUI.Button(new Rect(220, 470, 180, 40), "Go back"))
         {
-            Component component = this.GetComponent("Menu");
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(component, "enabled", true);
-            Component component2 = this.GetComponent("LevelGUI");
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(component2, "enabled", false);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.GetComponent("Menu"), "enabled", true);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(this.GetComponent("LevelGUI"), "enabled", false);
         }
         GUI.EndGroup();
     }

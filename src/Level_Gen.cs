@@ -76,8 +76,7 @@ public class Level_Gen : MonoBehaviour
     {
         if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
         {
-            System.IO.StreamReader streamReader;
-            streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
+            System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
             this.GameAtts = "Bypass First Line";
             this.Dud = streamReader.ReadLine();
             while (this.GameAtts != null)
@@ -188,8 +187,7 @@ public class Level_Gen : MonoBehaviour
                     // set. Up-down and follow hazards appear only on even columns.
                     if (UnityEngine.Random.value < this.HazardBarrierProb)
                     {
-                        GameObject HazardBarrierInstant;
-                        HazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardBarrier, new Vector3(this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, -0.1f), Quaternion.Euler(0, 0, 0)) as GameObject);
+                        GameObject HazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardBarrier, new Vector3(this.SectionsAcross, (this.UpperBlock + this.LowerBlock) / 2, -0.1f), Quaternion.Euler(0, 0, 0)) as GameObject);
 
                         // A full barrier is scaled to 1.2 times the open gap.
                         HazardBarrierInstant.transform.localScale = new Vector3(1, (this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) * 1.2f, 1);
@@ -210,8 +208,7 @@ public class Level_Gen : MonoBehaviour
                             HalfBarrierTempRotation = 0;
                         }
 
-                        GameObject HalfHazardBarrierInstant;
-                        HalfHazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardHalfBarrier, new Vector3(this.SectionsAcross, HalfBarrierTempYPoz, -0.1f), Quaternion.Euler(0, 0, HalfBarrierTempRotation)) as GameObject);
+                        GameObject HalfHazardBarrierInstant = (UnityEngine.Object.Instantiate(this.HazardHalfBarrier, new Vector3(this.SectionsAcross, HalfBarrierTempYPoz, -0.1f), Quaternion.Euler(0, 0, HalfBarrierTempRotation)) as GameObject);
 
                         HalfHazardBarrierInstant.transform.localScale = new Vector3(1, ((this.UpperBlock - this.LowerBlock - this.Y_DimensionOfBlock) / 2), 1);
 			            this.HazardSpawned = true;

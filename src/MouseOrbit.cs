@@ -49,9 +49,9 @@ public class MouseOrbit : MonoBehaviour
 	{
 		if (this.target)
 		{
-			float axis = Input.GetAxis("Mouse ScrollWheel");
+			float scroll = Input.GetAxis("Mouse ScrollWheel");
 			// Scroll zooms at 220 units per second for each unit of the wheel axis.
-			this.distance -= axis * 220f * Time.deltaTime;
+			this.distance -= scroll * 220f * Time.deltaTime;
 			if (this.alwaysFollow)
 			{
 				this.Orbit();
@@ -65,7 +65,7 @@ public class MouseOrbit : MonoBehaviour
 				{
 					this.Orbit();
 				}
-				else if (axis != 0f)
+				else if (scroll != 0f)
 				{
 					this.UpdateDistance();
 				}
@@ -78,10 +78,9 @@ public class MouseOrbit : MonoBehaviour
 		this.x += Input.GetAxis("Mouse X") * this.xSpeed * Time.deltaTime;
 		this.y -= Input.GetAxis("Mouse Y") * this.ySpeed * Time.deltaTime;
 		this.y = MouseOrbit.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
-		Quaternion quaternion = Quaternion.Euler(this.y, this.x, 0f);
-		Vector3 vector = quaternion * new Vector3(0f, 0f, -this.distance) + this.target.position;
-		this.transform.rotation = quaternion;
-		this.transform.position = vector;
+		Quaternion rotation = Quaternion.Euler(this.y, this.x, 0f);
+		this.transform.rotation = rotation;
+		this.transform.position = rotation * new Vector3(0f, 0f, -this.distance) + this.target.position;
 	}
 
 	/// <summary>
@@ -90,10 +89,9 @@ public class MouseOrbit : MonoBehaviour
 	public virtual void UpdateDistance()
 	{
 		this.y = MouseOrbit.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
-		Quaternion quaternion = Quaternion.Euler(this.y, this.x, 0f);
-		Vector3 vector = quaternion * new Vector3(0f, 0f, -this.distance) + this.target.position;
-		this.transform.rotation = quaternion;
-		this.transform.position = vector;
+		Quaternion rotation = Quaternion.Euler(this.y, this.x, 0f);
+		this.transform.rotation = rotation;
+		this.transform.position = rotation * new Vector3(0f, 0f, -this.distance) + this.target.position;
 	}
 
 	/// <summary>

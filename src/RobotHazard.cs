@@ -34,8 +34,7 @@ public class RobotHazard : MonoBehaviour
         // value are read into Dud and dropped, so index 15 is the sixteenth kept value.
         if (System.IO.File.Exists("Phoenix Rush_Data/GameAtts"))
         {
-            System.IO.StreamReader streamReader;
-            streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
+            System.IO.StreamReader streamReader = System.IO.File.OpenText("Phoenix Rush_Data/GameAtts");
             this.GameAtts = "Bypass First Line";
             this.Dud = streamReader.ReadLine();
             while (this.GameAtts != null)
