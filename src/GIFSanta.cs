@@ -17,8 +17,8 @@ public class GIFSanta : MonoBehaviour
 	{
 		// The frame cycles with time, e.g. at 10 fps with 4 frames, t = 1.25 gives 12.5 % 4, which
 		// is frame 0.
-		int value = (int)(Time.time * this.framesPerSecond % this.frames.Length);
-		this.renderer.material.mainTexture = this.frames[value];
+		int frameIndex = (int)(Time.time * this.framesPerSecond % this.frames.Length);
+		this.renderer.material.mainTexture = this.frames[frameIndex];
 	}
 
 	public virtual void Main()

@@ -30,9 +30,9 @@ public class HUD : MonoBehaviour
 	{
 		if (this.controlOn)
 		{
-			GUIStyle gUIStyle = new GUIStyle();
-			gUIStyle.normal.background = this.backDrop1;
-			GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, gUIStyle);
+			GUIStyle backdropStyle = new GUIStyle();
+			backdropStyle.normal.background = this.backDrop1;
+			GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, backdropStyle);
 		}
 	}
 

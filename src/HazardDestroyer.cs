@@ -29,7 +29,7 @@ public class HazardDestroyer : MonoBehaviour
 	/// <summary>
 	/// Gives the same sound and removal as a particle hit, for any trigger contact.
 	/// </summary>
-	public virtual void OnTriggerEnter(object Player)
+	public virtual void OnTriggerEnter(object other)
 	{
 		AudioSource.PlayClipAtPoint(this.HazardDeath, this.transform.position);
 		UnityEngine.Object.Destroy(this.gameObject);

@@ -11,9 +11,9 @@ public class PickupCollectible : MonoBehaviour
 	/// <summary>
 	/// Removes the pickup when the collider passed in is tagged Player.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider Pickup)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (Pickup.gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}

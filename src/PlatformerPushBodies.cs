@@ -28,10 +28,10 @@ public class PlatformerPushBodies : MonoBehaviour
 		{
 			// Builds a one-bit mask from the body's layer. The % 32 keeps the shift inside the 32
 			// bits of a LayerMask.
-			int num = 1 << attachedRigidbody.gameObject.layer % 32;
+			int bodyLayerBit = 1 << attachedRigidbody.gameObject.layer % 32;
 			// Pushes are skipped when the move points steeply downward, below -0.3 on y, as when
 			// landing on the body.
-			if ((num & this.pushLayers.value) != 0 && hit.moveDirection.y >= -0.3f)
+			if ((bodyLayerBit & this.pushLayers.value) != 0 && hit.moveDirection.y >= -0.3f)
 			{
 				// Only the horizontal part of the move is kept, and the speed is capped at
 				// walkSpeed.

@@ -68,9 +68,9 @@ public class PlayerMove : MonoBehaviour
 		}
 	}
 
-	public virtual void OnCollisionEnter(Collision heal)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (heal.gameObject.tag == "Player")
+		if (collision.gameObject.tag == "Player")
 		{
 		}
 	}

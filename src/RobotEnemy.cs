@@ -93,9 +93,9 @@ public class RobotEnemy : MonoBehaviour
 		}
 		// The frame is picked from time, e.g. t = 2.35 at 10 fps with 4 frames gives 23 % 4, which
 		// is frame 3.
-		int switchTest = (int)(Time.time * this.framesPerSecond);
-		switchTest %= this.frames.Length;
-		this.renderer.material.mainTexture = this.frames[switchTest];
+		int frameIndex = (int)(Time.time * this.framesPerSecond);
+		frameIndex %= this.frames.Length;
+		this.renderer.material.mainTexture = this.frames[frameIndex];
 	}
 
 	public virtual void OnTriggerEnter(Collider Trigger)
@@ -127,9 +127,9 @@ public class RobotEnemy : MonoBehaviour
 	/// <summary>
 	/// Destroyed only by particles from an object tagged Weapon.
 	/// </summary>
-	public virtual void OnParticleCollision(GameObject Player)
+	public virtual void OnParticleCollision(GameObject other)
 	{
-		if (Player.gameObject.tag == "Weapon")
+		if (other.tag == "Weapon")
 		{
 			UnityEngine.Object.Instantiate(this.RobotExplode, this.transform.position, Quaternion.EulerAngles(0f, 0f, 0f));
 			AudioSource.PlayClipAtPoint(this.HazardDeath, this.transform.position);
