@@ -129,7 +129,7 @@ public class Level_Gen : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(this.Player == null))
+        if (this.Player != null)
         {
             this.TotalPlayerDistance = ((Player_Fly)this.Player.GetComponent(typeof(Player_Fly))).TotalDistance + ((Player_Fly)this.Player.GetComponent(typeof(Player_Fly))).DistanceFromSectionStart;
             this.PlayerPosX = this.Player.transform.position.x;

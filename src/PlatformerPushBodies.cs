@@ -24,7 +24,7 @@ public class PlatformerPushBodies : MonoBehaviour
 	public virtual void OnControllerColliderHit(ControllerColliderHit hit)
 	{
 		Rigidbody attachedRigidbody = hit.collider.attachedRigidbody;
-		if (!(attachedRigidbody == null) && !attachedRigidbody.isKinematic)
+		if (attachedRigidbody != null && !attachedRigidbody.isKinematic)
 		{
 			// Builds a one-bit mask from the body's layer. The % 32 keeps the shift inside the 32
 			// bits of a LayerMask.

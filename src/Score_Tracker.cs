@@ -139,7 +139,7 @@ public class Score_Tracker : MonoBehaviour
                 {
                     // A new triple is inserted before the beaten entry, reusing that entry's rank.
                     // Removing the last three items then keeps exactly ten triples.
-                    ScoreArray.Insert((ComparingScore*3),ScoreArray[(ComparingScore*3)]); ;
+                    ScoreArray.Insert((ComparingScore*3),ScoreArray[(ComparingScore*3)]);
                     ScoreArray.Insert((ComparingScore*3)+1,NewName);
                     ScoreArray.Insert((ComparingScore*3)+2,NewScore);
                     ScoreArray.RemoveAt(ScoreArray.Count - 1);
